@@ -1,0 +1,29 @@
+namespace QuoteSys
+{
+    /// <summary>
+    /// A report column choice. ToString gives the friendly name so the object can be shown directly
+    /// in list controls.
+    /// </summary>
+    public class ReportField
+    {
+        public int ID;
+        public string FriendlyName;
+        public string PropertyName;
+
+        public ReportField(int id, string friendly, string column)
+        {
+            // These defaults are overwritten at once by the arguments.
+            this.ID = -1;
+            this.FriendlyName = "";
+            this.PropertyName = "";
+            this.ID = id;
+            this.FriendlyName = friendly;
+            this.PropertyName = column;
+        }
+
+        public override string ToString()
+        {
+            return this.FriendlyName;
+        }
+    }
+}
