@@ -6,13 +6,10 @@ using System.Linq;
 using System.Windows.Forms;
 
 using System.Drawing;
-using QuoteSys.Reports_and_Printing;
 using QuoteSys.Helper_Classes;
-using QuoteSys.Confirmation_Form.ConfirmationForm;
 
-using PdfSharp.Pdf;
-using PdfSharp.Pdf.IO;
-using QuoteSys.Register_Users;
+using PdfSharpCore.Pdf;
+using PdfSharpCore.Pdf.IO;
 
 #endregion
 

@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 
 using QuoteSys.Helper_Classes;
 
@@ -170,7 +170,7 @@ namespace QuoteSys
                     CompanyInfo logoInfo = DatabaseManager.Instance.GetCompanyLogo(info.Id);
                     if (!string.IsNullOrEmpty(logoInfo.LogoHash))
                     {
-                        Image logo = ImageUtil.GetImage(logoInfo);
+                        System.Drawing.Image logo = ImageUtil.GetImage(logoInfo);
                         
                         mCompanyLogo.Image = logo;
                         
@@ -314,7 +314,7 @@ namespace QuoteSys
             if (mCompanies == null)
             {
                 mCompanies = new Dictionary<int, CompanyInfo>();
-                mLogos = new Dictionary<int, Image>();
+                mLogos = new Dictionary<int, System.Drawing.Image>();
             }
 
             mCompanyListBox.Items.Clear();
@@ -329,7 +329,7 @@ namespace QuoteSys
                 if (!string.IsNullOrEmpty(company.LogoHash))
                 {
                     CompanyInfo logoInfo = DatabaseManager.Instance.GetCompanyLogo(company.Id);
-                    Image logo = ImageUtil.GetImage(logoInfo);
+                    System.Drawing.Image logo = ImageUtil.GetImage(logoInfo);
                     mLogos.Add(company.Id, logo);
                 }
                 else

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 using QuoteSys.Helper_Classes;
 
@@ -48,7 +48,7 @@ namespace QuoteSys
                 // Width and height below stay at their portrait values. This flag alone turns the
                 // page.
                 if ( report.UseLandscape )
-                { section.PageSetup.Orientation = MigraDoc.DocumentObjectModel.Orientation.Landscape; }
+                { section.PageSetup.Orientation = MigraDocCore.DocumentObjectModel.Orientation.Landscape; }
 
                 section.PageSetup.PageWidth = PAGE_WIDTH;
                 section.PageSetup.PageHeight = PAGE_HEIGHT;
@@ -59,44 +59,44 @@ namespace QuoteSys
                 section.PageSetup.RightMargin = SIDE_MARGIN;
 
                 // Add the report info
-                MigraDoc.DocumentObjectModel.Shapes.TextFrame infoFrame = section.AddTextFrame();
+                MigraDocCore.DocumentObjectModel.Shapes.TextFrame infoFrame = section.AddTextFrame();
                 infoFrame.Height = "2.0in";
-                infoFrame.Left = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Left;
-                infoFrame.RelativeHorizontal = MigraDoc.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
-                infoFrame.Top = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Top;
-                infoFrame.RelativeVertical = MigraDoc.DocumentObjectModel.Shapes.RelativeVertical.Margin;
+                infoFrame.Left = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Left;
+                infoFrame.RelativeHorizontal = MigraDocCore.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
+                infoFrame.Top = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Top;
+                infoFrame.RelativeVertical = MigraDocCore.DocumentObjectModel.Shapes.RelativeVertical.Margin;
 
                 PrintInfo( company, saleman, report, infoFrame );
 
                 // Create a second text frame to handle two column lists - Outdated - This isn't needed now
-                MigraDoc.DocumentObjectModel.Shapes.TextFrame statesFrame = section.AddTextFrame();
+                MigraDocCore.DocumentObjectModel.Shapes.TextFrame statesFrame = section.AddTextFrame();
                 statesFrame.Height = "2.0in";
                 statesFrame.Width = "3in";
-                statesFrame.Left = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Right;
-                statesFrame.RelativeHorizontal = MigraDoc.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
-                statesFrame.Top = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Top;
-                statesFrame.RelativeVertical = MigraDoc.DocumentObjectModel.Shapes.RelativeVertical.Margin;
+                statesFrame.Left = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Right;
+                statesFrame.RelativeHorizontal = MigraDocCore.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
+                statesFrame.Top = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Top;
+                statesFrame.RelativeVertical = MigraDocCore.DocumentObjectModel.Shapes.RelativeVertical.Margin;
 
                 // Add the results table
-                MigraDoc.DocumentObjectModel.Shapes.TextFrame resultsFrame = section.AddTextFrame();
+                MigraDocCore.DocumentObjectModel.Shapes.TextFrame resultsFrame = section.AddTextFrame();
                 resultsFrame.Height = "2.0in";
                 resultsFrame.Width = "7.0in";
-                resultsFrame.Left = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Left;
-                resultsFrame.RelativeHorizontal = MigraDoc.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
+                resultsFrame.Left = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Left;
+                resultsFrame.RelativeHorizontal = MigraDocCore.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
                 resultsFrame.Top = "3in";
-                resultsFrame.RelativeVertical = MigraDoc.DocumentObjectModel.Shapes.RelativeVertical.Margin;
+                resultsFrame.RelativeVertical = MigraDocCore.DocumentObjectModel.Shapes.RelativeVertical.Margin;
 
                 // The results table goes into the section's main flow. It is placed by the 3.5in
                 // spacer paragraph that PrintResults adds first.
                 PrintResults( section, report, forms, salesItems );
 
                 // add the total sector
-                MigraDoc.DocumentObjectModel.Shapes.TextFrame totalFrame = section.AddTextFrame();
+                MigraDocCore.DocumentObjectModel.Shapes.TextFrame totalFrame = section.AddTextFrame();
                 totalFrame.Width = "7.0in";
-                totalFrame.Left = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Left;
-                totalFrame.RelativeHorizontal = MigraDoc.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
-                totalFrame.Top = MigraDoc.DocumentObjectModel.Shapes.ShapePosition.Bottom;
-                totalFrame.RelativeVertical = MigraDoc.DocumentObjectModel.Shapes.RelativeVertical.Margin;
+                totalFrame.Left = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Left;
+                totalFrame.RelativeHorizontal = MigraDocCore.DocumentObjectModel.Shapes.RelativeHorizontal.Margin;
+                totalFrame.Top = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Bottom;
+                totalFrame.RelativeVertical = MigraDocCore.DocumentObjectModel.Shapes.RelativeVertical.Margin;
 
                 // Save just in case these are which PDFSharp Version we use!
                 doc.UseCmykColor = true;
@@ -133,10 +133,10 @@ namespace QuoteSys
 
             // Define the headers and footers styles
             style = doc.Styles[StyleNames.Header];
-            style.ParagraphFormat.AddTabStop( "16cm", TabAlignment.Right );
+            style.ParagraphFormat.AddTabStop( "16cm", MigraDocCore.DocumentObjectModel.TabAlignment.Right );
 
             style = doc.Styles[StyleNames.Footer];
-            style.ParagraphFormat.AddTabStop( "8cm", TabAlignment.Center );
+            style.ParagraphFormat.AddTabStop( "8cm", MigraDocCore.DocumentObjectModel.TabAlignment.Center );
 
             // define our "Info" Style
             style = doc.Styles.AddStyle( STYLE_INFO, StyleNames.Normal );
@@ -160,7 +160,7 @@ namespace QuoteSys
         /// Writes a borderless one-column, one-row table: a bold label paragraph, then a value
         /// paragraph, for each criterion.
         /// </summary>
-        private static void PrintInfo( CompanyInfo company, SalesmanInfo salesman, ReportInfo reportInfo, MigraDoc.DocumentObjectModel.Shapes.TextFrame infoFrame )
+        private static void PrintInfo( CompanyInfo company, SalesmanInfo salesman, ReportInfo reportInfo, MigraDocCore.DocumentObjectModel.Shapes.TextFrame infoFrame )
         {
             // Add a table to do the list info
             Table infoTable = infoFrame.AddTable();
