@@ -512,7 +512,7 @@ namespace QuoteSys
 				getSalesmen();
 
 				//if we are using the modified SalesPerson then update that we want to use it in salesman info
-				if (mCurrentMode == FORM_MODE.NEW && mCurrentSalesman != null &&mCurrentSalesman.Id == modifySalesmanForm.SalesmanInfo.Id)
+				if (mCurrentMode == FORM_MODE.CREATING && mCurrentSalesman != null &&mCurrentSalesman.Id == modifySalesmanForm.SalesmanInfo.Id)
 				{
 					SalesmanInfo salesan = DatabaseManager.Instance.GetSalesman(modifySalesmanForm.SalesmanInfo.Id);
 					mDefaultSalesman = salesan;
