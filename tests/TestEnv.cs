@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using Xunit;
+
+// Context and DatabaseManager are process-wide singletons: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace QuoteSys.Tests
 {
