@@ -12,27 +12,27 @@ namespace QuoteSys
 	{
 		private bool mComplete;					// flag to tell if user completed form or hit cancel
 		private CompanyInfo mCompanyInfo;		// CompanyInfo object loaded with data from form
-		private string mLogoHash;				// hash code of logo
-		private string mLogoType;				// image type of logo (BMP, JPG, etc)
-		private byte[] mLogoData;				// binary data of logo
+		protected string mLogoHash;				// hash code of logo
+		protected string mLogoType;				// image type of logo (BMP, JPG, etc)
+		protected byte[] mLogoData;				// binary data of logo
 		private System.Windows.Forms.Button mNextBtn;
 		private System.Windows.Forms.Button mCancelBtn;
 		private System.Windows.Forms.Button mBackBtn;
-		private System.Windows.Forms.TabPage mFinishedTab;
-		private System.Windows.Forms.Label label17;
+		protected System.Windows.Forms.TabPage mFinishedTab;
+		protected System.Windows.Forms.Label label17;
 		private System.Windows.Forms.TabPage mLogoTab;
-		private System.Windows.Forms.Button mClearLogoBtn;
+		protected System.Windows.Forms.Button mClearLogoBtn;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private System.Windows.Forms.PictureBox mLogoThumbnail;
+		protected System.Windows.Forms.PictureBox mLogoThumbnail;
 		private System.Windows.Forms.Button mLogoBrowseBtn;
 		private System.Windows.Forms.Label label16;
 		private System.Windows.Forms.TabPage mCompanyInfo2Tab;
-		private System.Windows.Forms.TextBox mExtraInfoTxt;
-		private System.Windows.Forms.TextBox mFax2ContactTxt;
-		private System.Windows.Forms.TextBox mFax2Txt;
-		private System.Windows.Forms.TextBox mFax1ContactTxt;
-		private System.Windows.Forms.TextBox mFax1Txt;
-		private System.Windows.Forms.TextBox mPhoneTxt;
+		protected System.Windows.Forms.TextBox mExtraInfoTxt;
+		protected System.Windows.Forms.TextBox mFax2ContactTxt;
+		protected System.Windows.Forms.TextBox mFax2Txt;
+		protected System.Windows.Forms.TextBox mFax1ContactTxt;
+		protected System.Windows.Forms.TextBox mFax1Txt;
+		protected System.Windows.Forms.TextBox mPhoneTxt;
 		private System.Windows.Forms.Label label15;
 		private System.Windows.Forms.Label label14;
 		private System.Windows.Forms.Label label13;
@@ -41,12 +41,12 @@ namespace QuoteSys
 		private System.Windows.Forms.Label label10;
 		private System.Windows.Forms.TabPage mCompanyInfo1Tab;
 		private System.Windows.Forms.Label label9;
-		private System.Windows.Forms.TextBox mZipTxt;
-		private System.Windows.Forms.TextBox mStateTxt;
-		private System.Windows.Forms.TextBox mCityTxt;
-		private System.Windows.Forms.TextBox mAddress2Txt;
-		private System.Windows.Forms.TextBox mAddress1Txt;
-		private System.Windows.Forms.TextBox mCompanyNameTxt;
+		protected System.Windows.Forms.TextBox mZipTxt;
+		protected System.Windows.Forms.TextBox mStateTxt;
+		protected System.Windows.Forms.TextBox mCityTxt;
+		protected System.Windows.Forms.TextBox mAddress2Txt;
+		protected System.Windows.Forms.TextBox mAddress1Txt;
+		protected System.Windows.Forms.TextBox mCompanyNameTxt;
 		private System.Windows.Forms.Label label8;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.Label label6;
@@ -54,9 +54,9 @@ namespace QuoteSys
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Label label2;
-		private System.Windows.Forms.TabControl mTabs;
+		protected System.Windows.Forms.TabControl mTabs;
 		private System.Windows.Forms.LinkLabel linkLabel2;
-		private System.Windows.Forms.TextBox mBottomTxt;
+		protected System.Windows.Forms.TextBox mBottomTxt;
 		private System.Windows.Forms.LinkLabel linkLabel1;
 		private System.Windows.Forms.Label label26;
 		private System.Windows.Forms.Label label1;
@@ -122,7 +122,7 @@ namespace QuoteSys
 		/// Copies every field into a new CompanyInfo and marks the wizard complete before closing,
 		/// so callers should read CompanyInfo only when Completed is true.
 		/// </summary>
-		private void finish()
+		protected virtual void finish()
 		{
 			mComplete = true;
 			mCompanyInfo = new CompanyInfo();

@@ -29,23 +29,23 @@ namespace QuoteSys
         const int ROW_FAX               = 11;
         const int ROW_EMAIL             = 12;
 
-        const string COLUMN_ID                = "CUSTOMER_ID";
+        internal const string COLUMN_ID                = "CUSTOMER_ID";
         /// <summary>
         /// This key only labels the first-name entry in columnIndexes. It is never matched against
         /// file headings.
         /// </summary>
         const string COLUMN_CONTACTNAME_FIRST = "GARBAGE";
-        const string COLUMN_CONTACTNAME_LAST  = "SALESCONTACT";
-        const string COLUMN_COMPANY           = "COMPANYNAME";
-        const string COLUMN_ADDRESS1          = "ADDRESS1";
-        const string COLUMN_ADDRESS2          = "ADDRESS2";
-        const string COLUMN_CITY              = "CITY";
-        const string COLUMN_STATE             = "STATE";
-        const string COLUMN_COUNTRY           = "COUNTRY";
-        const string COLUMN_ZIP               = "ZIP";
-        const string COLUMN_PHONE             = "PHONE";
-        const string COLUMN_FAX               = "FAX1";
-        const string COLUMN_EMAIL             = "EMAIL";
+        internal const string COLUMN_CONTACTNAME_LAST  = "SALESCONTACT";
+        internal const string COLUMN_COMPANY           = "COMPANYNAME";
+        internal const string COLUMN_ADDRESS1          = "ADDRESS1";
+        internal const string COLUMN_ADDRESS2          = "ADDRESS2";
+        internal const string COLUMN_CITY              = "CITY";
+        internal const string COLUMN_STATE             = "STATE";
+        internal const string COLUMN_COUNTRY           = "COUNTRY";
+        internal const string COLUMN_ZIP               = "ZIP";
+        internal const string COLUMN_PHONE             = "PHONE";
+        internal const string COLUMN_FAX               = "FAX1";
+        internal const string COLUMN_EMAIL             = "EMAIL";
 
         /// <summary>
         /// A file column as shown in the lists. Index is its 0-based position in the CSV, and
