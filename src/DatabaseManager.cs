@@ -608,8 +608,8 @@ INSERT OR IGNORE INTO ReportFields (Id, FriendlyName, PropertyName) VALUES
         {
             return QueryForms("SELECT f.* FROM Forms f LEFT JOIN Customers c ON c.Id = f.BillingId " +
                 "WHERE f.ReferenceNum LIKE @p0 ESCAPE '\\' AND (@p1 = '%%' OR c.CompanyName LIKE @p1 ESCAPE '\\' OR c.SalesContact LIKE @p1 ESCAPE '\\') " +
-                "AND (@p2 = -1 OR f.Type = @p2) AND f.Date >= @p3 AND f.Date < @p4 ORDER BY f.Date DESC, f.Id DESC",
-                Contains(referenceNum), Contains(customerName), type, begin.Date, end.Date.AddDays(1));
+                "AND (@p2 = -1 OR f.Type = @p2) AND f.Date >= @p3 AND f.Date <= @p4 ORDER BY f.Date DESC, f.Id DESC",
+                Contains(referenceNum), Contains(customerName), type, begin.Date, end.Date.Add(new TimeSpan(23, 59, 59)));
         }
 
         /// <summary>

@@ -123,7 +123,7 @@ namespace QuoteSys.Tests
 
             List<FormInfo> all = mDb.SearchForms("", "", -1, new DateTime(2024, 1, 10), new DateTime(2024, 1, 12));
             Assert.Equal(new[] { "JS1005B", "JS1001" }, all.Select(f => f.ReferenceNum));
-            Assert.Equal("JS1001", mDb.SearchForms("", "ann", -1, DateTime.MinValue, DateTime.MaxValue.AddDays(-2)).Single().ReferenceNum);
+            Assert.Equal("JS1001", mDb.SearchForms("", "ann", -1, DateTime.MinValue, DateTime.MaxValue).Single().ReferenceNum);
             Assert.Empty(mDb.SearchForms("1001", "", 2, new DateTime(2024, 1, 1), new DateTime(2024, 1, 31)));
             Assert.Empty(mDb.SearchForms("", "", -1, new DateTime(2024, 1, 11), new DateTime(2024, 1, 11)));
         }
