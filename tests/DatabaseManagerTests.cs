@@ -169,11 +169,15 @@ namespace QuoteSys.Tests
         }
 
         [Fact]
-        public void RestoreTestAcceptsOnlyADatabaseOfThisProgram()
+        public void BackupIsRestoredAndRestoreTestAcceptsOnlyADatabase()
         {
             string backup = TestEnv.NewFile("backup.qdb");
             File.Copy(mDb.DatabaseLocation, backup);
             Assert.True(mDb.TestAndUpgradeDatabase(backup));
+            mDb.AddCustomer(Customer("LATER", "1 Road"));
+            File.Copy(backup, mDb.DatabaseLocation, true);
+            DatabaseManager.Terminate();
+            Assert.Null(DatabaseManager.Instance.GetCustomer("LATER"));
 
             string other = TestEnv.NewFile("notes.qdb");
             File.WriteAllText(other, "not a database");
