@@ -87,8 +87,15 @@ namespace QuoteSys
         /// </summary>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono's text box cell puts its own editing control in place of this one, and hands the
+            // grid to the editing control only after this call: there the base is left out and the
+            // grid is handed over here.
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            }
             ComboBoxEditingControl myControl = DataGridView.EditingControl as ComboBoxEditingControl;
+            myControl.EditingControlDataGridView = DataGridView;
 
             if (this.Value == null)
             {
@@ -118,7 +125,8 @@ namespace QuoteSys
             TypeConverter formattedValueTypeConverter,
             DataGridViewDataErrorContexts context)
         {
-            return value.ToString();
+            // Mono paints a row's cells (the new row's too) with a null value.
+            return value == null ? "" : value.ToString();
         }
 
         #region overrides

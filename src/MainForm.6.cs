@@ -142,6 +142,10 @@ namespace QuoteSys
 
             mItemNumberColumn.ConnectControl("SalesItems", "ItemId", HighlightItemInfoCB, SelectItemInfoCB, true);
             mDescriptionColumn.ConnectControl("SalesItems", "Description", HighlightItemInfoCB, SelectItemInfoCB, false);
+
+            // Mono raises CellValidated before it stores the typed value, and no RowValidating: the
+            // row is worked out again once the edit has ended.
+            mItemsTable.CellEndEdit += new DataGridViewCellEventHandler(mItemsTable_CellValidated);
         }
 
         public bool Modified
@@ -227,7 +231,7 @@ namespace QuoteSys
         private void fixFreightPosition()
         {
             Panel shown = mOldFreightPanel.Visible ? mOldFreightPanel : mFreightPercentPanel;
-            shown.Location = new System.Drawing.Point(mFreightLbl.Right, mFreightTotalTxt.Top - 3);
+            shown.Location = new System.Drawing.Point(mDiscountTxt.Left, mFreightLbl.Top - 3);
         }
     }
 }

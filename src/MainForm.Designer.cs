@@ -1311,7 +1311,7 @@ namespace QuoteSys
 			this.mDescriptionColumn.HeaderText = "Description";
 			this.mDescriptionColumn.Name = "mDescriptionColumn";
 			this.mDescriptionColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
-			this.mDescriptionColumn.Width = 290;
+			this.mDescriptionColumn.Width = 346;
 			// 
 			// mSerialColumn
 			// 
@@ -1403,7 +1403,6 @@ namespace QuoteSys
 			this.mOldDescriptionColumn,
 			this.mOldWeightColumn,
 			this.mOldPrice});
-			this.mItemsTable.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnEnter;
 			this.mItemsTable.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.mItemsTable_CellValidating);
 			this.mItemsTable.RowValidating += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.mItemsTable_RowValidating);
 			this.mItemsTable.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.mItemsTable_CellValueChanged);
@@ -1653,8 +1652,7 @@ namespace QuoteSys
 			// 
 			// MainForm
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.ClientSize = new System.Drawing.Size(1000, 770);
 			this.Controls.Add(this.mCompanyListBox);
 			this.Controls.Add(this.mSalesmanListBox);
