@@ -27,7 +27,9 @@ namespace QuoteSys.Tests
                 mForm.Modified = false;
                 mForm.Dispose();
             }
-            DatabaseManager.Terminate();
+            // The next class finds a new, open database
+            DatabaseManager.DeleteDatabase();
+            Assert.True(DatabaseManager.Instance.CreatedNew);
         }
 
         private static object Get(object target, string field)
