@@ -221,7 +221,7 @@ namespace QuoteSys
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(45, 13);
             this.label7.TabIndex = 12;
-            this.label7.Text = "&State(s)";
+            this.label7.Text = "Stat&e(s)";
             // 
             // mStatesTxt
             // 
@@ -331,7 +331,7 @@ namespace QuoteSys
             this.mDescendingRadio.Name = "mDescendingRadio";
             this.mDescendingRadio.Size = new System.Drawing.Size(82, 17);
             this.mDescendingRadio.TabIndex = 24;
-            this.mDescendingRadio.Text = "D&escending";
+            this.mDescendingRadio.Text = "Desce&nding";
             this.mDescendingRadio.UseVisualStyleBackColor = true;
             // 
             // mLandscapeCheck
@@ -425,7 +425,7 @@ namespace QuoteSys
             this.label16.Name = "label16";
             this.label16.Size = new System.Drawing.Size(67, 13);
             this.label16.TabIndex = 34;
-            this.label16.Text = "Printed &fields";
+            this.label16.Text = "Printed fields";
             // 
             // mChosenFieldsList
             // 
@@ -463,7 +463,7 @@ namespace QuoteSys
             this.mCloseBtn.Name = "mCloseBtn";
             this.mCloseBtn.Size = new System.Drawing.Size(75, 23);
             this.mCloseBtn.TabIndex = 38;
-            this.mCloseBtn.Text = "&Close";
+            this.mCloseBtn.Text = "Close";
             this.mCloseBtn.UseVisualStyleBackColor = true;
             this.mCloseBtn.Click += new System.EventHandler(this.mCloseBtn_Click);
             // 
