@@ -92,9 +92,9 @@ namespace QuoteSys
         private void DoSearch()
         {
             int type = ((MatchingResult)mTypeCombo.SelectedItem).mID;
-            // The end day is included up to its last second
+            // Whole days: the end day is included
             List<FormInfo> forms = DatabaseManager.Instance.SearchForms(mReferenceTxt.Text, mCustomerTxt.Text, type,
-                mBeginDate.Value.Date, mEndDate.Value.Date.AddDays(1).AddSeconds(-1));
+                mBeginDate.Value, mEndDate.Value);
 
             mResultsTable.Rows.Clear();
             foreach (FormInfo info in forms)
