@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -23,13 +22,13 @@ namespace QuoteSys.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        private static int Customer(string name, string state)
+        private static int Customer(string name)
         {
             CustomerInfo customer = new CustomerInfo();
             customer.CustomerID = "RC" + (++mCustomerCount);
             customer.CompanyName = name;
             customer.City = "Austin";
-            customer.State = state;
+            customer.State = "TX";
             return DatabaseManager.Instance.AddCustomer(customer);
         }
 
@@ -61,8 +60,8 @@ namespace QuoteSys.Tests
             int company = DatabaseManager.Instance.AddCompany(new CompanyInfo { Name = "Report Co" });
             int salesman = DatabaseManager.Instance.AddSalesman(new SalesmanInfo { Name = "Rita", Prefix = "RPT" });
             List<MatchingResult> types = DatabaseManager.Instance.GetAllFormTypes();
-            int acme = Customer("Acme Pumps", "TX");
-            int other = Customer("Other Works", "OK");
+            int acme = Customer("Acme Pumps");
+            int other = Customer("Other Works");
             DateTime day = new DateTime(2024, 3, 10, 15, 0, 0);
 
             string early = Save(types[0].mID, acme, company, salesman, day, 100m);
