@@ -1460,7 +1460,7 @@ namespace QuoteSys
 			this.mDiscountTxt.Name = "mDiscountTxt";
 			this.mDiscountTxt.Size = new System.Drawing.Size(70, 20);
 			this.mDiscountTxt.TabIndex = 52;
-			this.mDiscountTxt.TextChanged += new System.EventHandler(this.Generic_ValueChanged);
+			this.mDiscountTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Generic_ValueChanged);
 			this.mDiscountTxt.Validating += new System.ComponentModel.CancelEventHandler(this.mDiscountTxt_Validating);
 			// 
 			// label42
@@ -1477,7 +1477,7 @@ namespace QuoteSys
 			this.mSurchargeTxt.Size = new System.Drawing.Size(70, 20);
 			this.mSurchargeTxt.TabIndex = 53;
 			this.mSurchargeTxt.MaxLength = 10;
-			this.mSurchargeTxt.TextChanged += new System.EventHandler(this.Generic_ValueChanged);
+			this.mSurchargeTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Generic_ValueChanged);
 			this.mSurchargeTxt.Leave += new System.EventHandler(this.mSurchargeTxt_Leave);
 			this.mSurchargeTxt.Validating += new System.ComponentModel.CancelEventHandler(this.mVolumeDiscoutTxt_Validating);
 			// 
@@ -1494,7 +1494,7 @@ namespace QuoteSys
 			this.mFreightTxt.Name = "mFreightTxt";
 			this.mFreightTxt.Size = new System.Drawing.Size(70, 20);
 			this.mFreightTxt.TabIndex = 54;
-			this.mFreightTxt.TextChanged += new System.EventHandler(this.Generic_ValueChanged);
+			this.mFreightTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Generic_ValueChanged);
 			this.mFreightTxt.Validating += new System.ComponentModel.CancelEventHandler(this.mFreightTxt_Validating);
 			this.mOldFreightPanel.Controls.Add(this.mFreightTxt);
 			// 
@@ -1519,7 +1519,7 @@ namespace QuoteSys
 			this.mFreightPercentTxt.Name = "mFreightPercentTxt";
 			this.mFreightPercentTxt.Size = new System.Drawing.Size(70, 20);
 			this.mFreightPercentTxt.TabIndex = 55;
-			this.mFreightPercentTxt.TextChanged += new System.EventHandler(this.Generic_ValueChanged);
+			this.mFreightPercentTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Generic_ValueChanged);
 			this.mFreightPercentTxt.Validating += new System.ComponentModel.CancelEventHandler(this.mFreightPercentTxt_Validating);
 			this.mFreightPercentPanel.Controls.Add(this.mFreightPercentTxt);
 			// 
