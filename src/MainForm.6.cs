@@ -59,8 +59,6 @@ namespace QuoteSys
 
             getCompanies();
             getSalesmen();
-            initializeFormTypes();
-            initializeProgramTypes();
 
             string nothing;
             int id;
