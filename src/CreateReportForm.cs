@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
+using QuoteSys.Helper_Classes;
 using System.Windows.Forms;
 
 namespace QuoteSys
@@ -840,7 +840,7 @@ namespace QuoteSys
                 string errorString = "";
                 if (ExportReport(dialog.FileName, report, out errorString))
                 {
-                    Process.Start(dialog.FileName);
+                    ShellUtil.Open(dialog.FileName);
                 }
                 else
                 {

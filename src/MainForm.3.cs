@@ -745,7 +745,7 @@ namespace QuoteSys
                 if (QuoteSys.QuoteSysExporter.SavePDF(filename, form, mCurrentCompany, filePath, mCurrentSalesman, billCust, shipCust, out errorString))
                 {
                     // Launch PDF
-                    Process.Start(filename);
+                    ShellUtil.Open(filename);
                 }
                 else
                 {

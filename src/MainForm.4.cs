@@ -297,7 +297,7 @@ namespace QuoteSys
             string error;
             if (SavePDF(pdfPath, out error))
             {
-                System.Diagnostics.Process.Start(pdfPath);
+                QuoteSys.Helper_Classes.ShellUtil.Open(pdfPath);
             }
             else
             {

@@ -1,0 +1,24 @@
+using System;
+using System.Diagnostics;
+
+namespace QuoteSys.Helper_Classes
+{
+    public static class ShellUtil
+    {
+        /// <summary>
+        /// Opens a file with the program the desktop assigns to it. Mono's shell execute cannot
+        /// open a document on Linux, so there the desktop's xdg-open is started with the path.
+        /// </summary>
+        public static void Open( string path )
+        {
+            if ( Environment.OSVersion.Platform == PlatformID.Unix )
+            {
+                Process.Start( new ProcessStartInfo( "xdg-open", "\"" + path + "\"" ) { UseShellExecute = false } );
+            }
+            else
+            {
+                Process.Start( path );
+            }
+        }
+    }
+}
