@@ -871,6 +871,7 @@ namespace QuoteSys
 
                     MessageBox.Show(String.Format("{0} customers created, {1} modified, {2} skipped, {3} unchanged", numAdded, numModified, numSkipped, numExisted),
                         "Result summary", MessageBoxButtons.OK);
+                    this.Enabled = true; // Mono does not close a disabled form
                     Close();
                 }
                 else  // not all columns mapped

@@ -364,6 +364,7 @@ namespace QuoteSys {
                     + numModified.ToString() + " modified, "
                     + numIgnored.ToString() + " skipped, "
                     + numUnchanged.ToString() + " unchanged" ), "Result summary", System.Windows.Forms.MessageBoxButtons.OK );
+                Enabled = true; // Mono does not close a disabled form
                 Close();
             } );
         }

@@ -331,11 +331,6 @@ namespace QuoteSys
             List<string> amounts = new List<string>();
             labels.Add( "Subtotal" );
             amounts.Add( NumberUtil.GetRoundedString( subtotal ) );
-            if ( form.Discount != 0 )
-            {
-                labels.Add( "General Discount" );
-                amounts.Add( NumberUtil.GetStringHideZero( form.Discount ) + "%" );
-            }
             labels.Add( "Surcharge" );
             amounts.Add( NumberUtil.GetRoundedString( surcharge ) );
             labels.Add( "Freight" );
