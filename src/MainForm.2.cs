@@ -138,7 +138,10 @@ namespace QuoteSys
 
 		void mItemsTable_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			Modified = true;
+			// The line total is worked out, never typed: Mono validates every field on closing,
+			// and the discount check rewrites the totals then.
+			if (e.ColumnIndex != mLineTotalColumn.Index)
+				Modified = true;
 		}
 
 		void mItemsTable_CellValidated(object sender, DataGridViewCellEventArgs e)
