@@ -111,6 +111,12 @@ INSERT OR IGNORE INTO ReportFields (Id, FriendlyName, PropertyName) VALUES
         private const string REPORT_COLUMNS = "Name, CompanyId, SalesmanId, BeginDate, EndDate, TimeSpanId, TimeSpanName, TimeSpanHours, CustomerName, States, ItemNumber, ItemDescription, Comments, SortBy, SortAscending, UseLandscape";
 
         /// <summary>
+        /// Deletes a report's fields, types and programs, by its id (@p0).
+        /// </summary>
+        private const string DELETE_REPORT_LISTS = "DELETE FROM ReportFieldLinks WHERE ReportId = @p0; DELETE FROM ReportTypes WHERE ReportId = @p0; " +
+            "DELETE FROM ReportPrograms WHERE ReportId = @p0";
+
+        /// <summary>
         /// The sort choices of a report, in the order of ReportInfo.SortBy's index.
         /// </summary>
         private static readonly string[] REPORT_SORT_COLUMNS = { "f.Date", "c.CompanyName", "t.Name", "f.Program" };
@@ -860,8 +866,7 @@ INSERT OR IGNORE INTO ReportFields (Id, FriendlyName, PropertyName) VALUES
         {
             using (SQLiteTransaction transaction = mConnection.BeginTransaction())
             {
-                Execute("DELETE FROM ReportFieldLinks WHERE ReportId = @p0; DELETE FROM ReportTypes WHERE ReportId = @p0; " +
-                    "DELETE FROM ReportPrograms WHERE ReportId = @p0; DELETE FROM Reports WHERE Id = @p0", id);
+                Execute(DELETE_REPORT_LISTS + "; DELETE FROM Reports WHERE Id = @p0", id);
                 transaction.Commit();
             }
         }
@@ -883,8 +888,7 @@ INSERT OR IGNORE INTO ReportFields (Id, FriendlyName, PropertyName) VALUES
                 {
                     id = InsertRow("Reports", REPORT_COLUMNS, values, null);
                 }
-                Execute("DELETE FROM ReportFieldLinks WHERE ReportId = @p0; DELETE FROM ReportTypes WHERE ReportId = @p0; " +
-                    "DELETE FROM ReportPrograms WHERE ReportId = @p0", id);
+                Execute(DELETE_REPORT_LISTS, id);
                 for (int i = 0; i < info.Fields.Count; i++)
                 {
                     Execute("INSERT INTO ReportFieldLinks (ReportId, Position, FieldId) VALUES (@p0, @p1, @p2)", id, i, info.Fields[i].ID);
