@@ -508,9 +508,14 @@ INSERT OR IGNORE INTO ReportFields (Id, FriendlyName, PropertyName) VALUES
             UpdateRow("Companies", COMPANY_COLUMNS, CompanyValues(info), info.Id);
         }
 
+        /// <summary>
+        /// A company that a saved form uses is only marked outdated, so the form keeps its
+        /// letterhead; one that no form uses is deleted.
+        /// </summary>
         public void DeleteCompany(int id)
         {
-            Execute("DELETE FROM Companies WHERE Id = @p0", id);
+            Execute("UPDATE Companies SET Outdated = 1 WHERE Id = @p0", id);
+            Execute("DELETE FROM Companies WHERE Id = @p0 AND NOT EXISTS (SELECT 1 FROM Forms WHERE CompanyId = @p0)", id);
         }
 
         private static object[] CompanyValues(CompanyInfo info)

@@ -83,9 +83,8 @@ namespace QuoteSys
                 decimal tmpTotal = (this.SalesItems[i].Price * (decimal) this.SalesItems[i].Quantity);
                 tmpTotal -= (tmpTotal * this.SalesItems[i].Item_Discount) * 0.01m;
                 preDiscountTotal += tmpTotal;
-                // Weight is summed from each item's Weight as stored. Quantity is not applied
-                // here.
-                weight += this.SalesItems[i].Weight;
+                // Each item's weight counts once for every unit, as on the form and the PDF.
+                weight += this.SalesItems[i].Weight * (decimal) this.SalesItems[i].Quantity;
             }
             preDiscountTotal -= (preDiscountTotal * this.Discount) * 0.01m;
             // The subtotal is captured before the surcharge, so percentage freight is never

@@ -35,8 +35,8 @@ namespace QuoteSys
         /// file headings.
         /// </summary>
         const string COLUMN_CONTACTNAME_FIRST = "GARBAGE";
-        internal const string COLUMN_CONTACTNAME_LAST  = "SALESCONTACT";
-        internal const string COLUMN_COMPANY           = "COMPANYNAME";
+        const string COLUMN_CONTACTNAME_LAST  = "SALESCONTACT";
+        const string COLUMN_COMPANY           = "COMPANYNAME";
         internal const string COLUMN_ADDRESS1          = "ADDRESS1";
         internal const string COLUMN_ADDRESS2          = "ADDRESS2";
         internal const string COLUMN_CITY              = "CITY";

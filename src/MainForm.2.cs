@@ -514,6 +514,12 @@ namespace QuoteSys
 				//just to be sure
 				getSalesmen();
 
+				//the next new form uses the modified details of the default salesperson
+				if (mDefaultSalesman != null && mDefaultSalesman.Id == info.Id)
+				{
+					mDefaultSalesman = mSalesmen[info.Id];
+				}
+
 				//if we are using the modified SalesPerson then update that we want to use it in salesman info
 				if (mCurrentMode == FORM_MODE.CREATING && mCurrentSalesman != null &&mCurrentSalesman.Id == modifySalesmanForm.SalesmanInfo.Id)
 				{

@@ -1075,7 +1075,7 @@ namespace QuoteSys
                 if (result == DialogResult.OK)
                 {
                     // The chosen file is tested and upgraded before it replaces the live database;
-                    // a failed test skips the copy silently.
+                    // a failed test skips the copy and tells the user.
                     if (DatabaseManager.Instance.TestAndUpgradeDatabase(dialog.FileName))
                     {
                         try
@@ -1091,6 +1091,10 @@ namespace QuoteSys
                         {
                             MessageBox.Show("Restore failed: " + ex.Message, "Restore failed.");
                         }
+                    }
+                    else
+                    {
+                        MessageBox.Show("Restore failed: the file is not an OQS 2.0 database. Nothing was restored.", "Restore failed.");
                     }
                 }
             }

@@ -1639,7 +1639,7 @@ namespace QuoteSys
 			this.mSaveFormBtn.Name = "mSaveFormBtn";
 			this.mSaveFormBtn.Size = new System.Drawing.Size(95, 27);
 			this.mSaveFormBtn.TabIndex = 56;
-			this.mSaveFormBtn.Text = "&Save";
+			this.mSaveFormBtn.Text = "Save";
 			this.mSaveFormBtn.UseVisualStyleBackColor = true;
 			this.mSaveFormBtn.Click += new System.EventHandler(this.mSaveFormBtn_Click);
 			// 

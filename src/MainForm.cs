@@ -784,18 +784,8 @@ namespace QuoteSys
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DialogResult result = DialogResult.Yes;
-            // Asks for confirmation only when something is unsaved. Close() raises the closing
-            // handler, which checks Modified again.
-            if (this.Modified)
-            {
-                result = MessageBox.Show("Are you sure you want to exit?  Any unsaved data will be lost.", "Confirm Cancel", MessageBoxButtons.YesNo);
-            }
-
-            if (result == DialogResult.Yes)
-            {
-                this.Close();
-            }
+            // The closing handler asks for confirmation when something is unsaved.
+            this.Close();
         }
 
         private void formClosing(object sender, CancelEventArgs e)
@@ -996,6 +986,12 @@ namespace QuoteSys
 
                 //update our combo box
                 getCompanies();
+
+                //the next new form uses the modified details of the default company
+                if (mDefaultCompany != null && mDefaultCompany.Id == modifiedInfo.Id)
+                {
+                    this.mDefaultCompany = mCompanies[modifiedInfo.Id];
+                }
 
                 //set form company too
                 if (mCurrentMode == FORM_MODE.CREATING && mCurrentCompany != null && mCurrentCompany.Id == modifyCompanyForm.CompanyInfo.Id)

@@ -16,7 +16,7 @@ namespace QuoteSys.Tests
         {
             FormInfo form = new FormInfo();
             form.SalesItems.Add(new SalesItemInfo { Price = 10m, Quantity = 3, Item_Discount = 10m, Weight = 4m });
-            form.SalesItems.Add(new SalesItemInfo { Price = 0m, Quantity = 0, Weight = 1m });
+            form.SalesItems.Add(new SalesItemInfo { Price = 0m, Quantity = 1, Weight = 1m });
             form.Discount = discount;
             form.Surcharge = surcharge;
             form.FreightCost = freightCost;
@@ -32,8 +32,9 @@ namespace QuoteSys.Tests
             Assert.Equal(27.163m, Form(5m, 2m, 0m, 5m).GetTotalSale());
             // A negative surcharge is ignored.
             Assert.Equal(25.65m, Form(5m, -2m, 0m, 0m).GetTotalSale());
-            // A freight rate per weight wins over the percentage: 2.5 * 5 = 12.5 rounds to even 12.
-            Assert.Equal(39m, Form(0m, 0m, 2.5m, 50m).GetTotalSale());
+            // A freight rate per weight wins over the percentage; each item's weight counts once
+            // a unit (4 * 3 + 1 = 13): 2.5 * 13 = 32.5 rounds to even 32.
+            Assert.Equal(59m, Form(0m, 0m, 2.5m, 50m).GetTotalSale());
         }
 
         [Fact]

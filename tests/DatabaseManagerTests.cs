@@ -201,10 +201,16 @@ namespace QuoteSys.Tests
             Assert.Empty(mDb.SearchSalesItems(""));
             Assert.NotNull(mDb.GetBlankItem());
 
+            // A deleted company that a form uses leaves the list but stays for the form
             int company = mDb.AddCompany(new CompanyInfo { Name = "Letterhead" });
+            int kept = mDb.AddCompany(new CompanyInfo { Name = "Kept" });
+            mDb.SaveNewForm(new FormInfo { ReferenceNum = "Q2", Type = 1, CompanyId = kept, BillingId = used, ShippingId = used, Date = DateTime.Now, Program = "(None)" });
             mDb.DeleteCompany(company);
+            mDb.DeleteCompany(kept);
             Assert.Null(mDb.GetCompany(company));
             Assert.NotNull(mDb.GetCompanyLogo(company));
+            Assert.Equal("Kept", mDb.GetCompany(kept).Name);
+            Assert.Empty(mDb.GetAllCompanies());
 
             DatabaseManager.DeleteDatabase();
             Assert.True(DatabaseManager.Instance.CreatedNew);

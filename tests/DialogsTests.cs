@@ -248,32 +248,29 @@ namespace QuoteSys.Tests
         }
 
         [Fact]
-        public void ExportedCustomersReadBackUnderTheImportHeadings()
+        public void ExportedCustomersAreReadBackByTheImportsGuessing()
         {
             string tag = "Ex" + Guid.NewGuid().ToString("N").Substring(0, 6);
             AddCustomer(tag + " One, Inc", "Olga", "Lima");
+            List<CustomerInfo> stored = DB.SearchCustomers("");
             string file = TestEnv.NewFile("customers.csv");
             ExportCustomersForm export = new ExportCustomersForm();
             export.Show();
             Field<TextBox>(export, "mPathTxt").Text = file;
             Click(export, "mExportBtn");
 
-            // Read as ImportCustomerForm reads it: by heading name
-            CSVReader reader = new CSVReader(file);
-            List<string> names = reader.GetColumnNames();
-            Func<int, string, string> cell = (row, heading) => reader.GetCell(row, names.IndexOf(heading));
-            List<CustomerInfo> stored = DB.SearchCustomers("");
-            Assert.Equal(stored.Count + 1, reader.NumRows);
-            int r = Enumerable.Range(1, reader.NumRows - 1).Single(i => cell(i, ImportCustomerForm.COLUMN_COMPANY) == tag + " One, Inc");
-            CustomerInfo c = stored.Single(s => s.CompanyName == tag + " One, Inc");
-            CustomerInfo read = new CustomerInfo { Id = c.Id, CustomerID = cell(r, ImportCustomerForm.COLUMN_ID),
-                SalesContact = cell(r, ImportCustomerForm.COLUMN_CONTACTNAME_LAST), CompanyName = cell(r, ImportCustomerForm.COLUMN_COMPANY),
-                Address1 = cell(r, ImportCustomerForm.COLUMN_ADDRESS1), Address2 = cell(r, ImportCustomerForm.COLUMN_ADDRESS2),
-                City = cell(r, ImportCustomerForm.COLUMN_CITY), State = cell(r, ImportCustomerForm.COLUMN_STATE),
-                Country = cell(r, ImportCustomerForm.COLUMN_COUNTRY), Zip = cell(r, ImportCustomerForm.COLUMN_ZIP),
-                Phone = cell(r, ImportCustomerForm.COLUMN_PHONE), Fax1 = cell(r, ImportCustomerForm.COLUMN_FAX),
-                Email = cell(r, ImportCustomerForm.COLUMN_EMAIL) };
-            Assert.True(read == c);
+            // The import's guessing finds a field for every heading, and every customer unchanged
+            ImportCustomerForm import = new ImportCustomerForm();
+            import.Show();
+            Field<TextBox>(import, "mPathTxt").Text = file;
+            Click(import, "mNextBtn");
+            Assert.Empty(Field<ListBox>(import, "mFoundList").Items);
+            Assert.True(Field<Button>(import, "mNextBtn").Enabled);
+            Answer(DialogResult.OK);
+            Click(import, "mNextBtn");
+            Check();
+            Assert.Equal(stored.Count, DB.SearchCustomers("").Count);
+            Assert.True(DB.SearchCustomers(tag).Single() == stored.Single(c => c.CompanyName == tag + " One, Inc"));
         }
     }
 }

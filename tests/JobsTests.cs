@@ -29,6 +29,7 @@ namespace QuoteSys.Tests
         private string mSalesman = "Tess Smith";
         private Action<Form> mAnswer = dialog => dialog.Close();
         private string mFault;
+        private int mQuestions;
 
         static JobsTests()
         {
@@ -110,8 +111,11 @@ namespace QuoteSys.Tests
         {
             object common = Field(dialog, "owner");
             if (dialog.GetType().Name == "MessageBoxForm")
+            {
+                mQuestions++;
                 dialog.DialogResult = Field(dialog, "msgbox_buttons").ToString().StartsWith("Yes") ? mReply
                     : mReply == DialogResult.Yes ? DialogResult.OK : DialogResult.Cancel;
+            }
             else if (common is FileDialog)
             {
                 ((ComboBox)Field(common, "fileNameComboBox")).Text = mFile;
@@ -326,6 +330,8 @@ namespace QuoteSys.Tests
             mReply = DialogResult.Yes;
             Click("exitToolStripMenuItem_Click");
             Assert.True(mForm.IsDisposed);
+            // One question each time
+            Assert.Equal(2, mQuestions);
         }
     }
 }

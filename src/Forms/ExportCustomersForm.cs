@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace QuoteSys.Forms
 {
     /// <summary>
-    /// Writes the stored customers to a CSV file, under the headings ImportCustomerForm reads.
+    /// Writes the stored customers to a CSV file, under headings that ImportCustomerForm's
+    /// guessing maps to the customer's fields.
     /// </summary>
     public class ExportCustomersForm : Form
     {
@@ -42,8 +43,8 @@ namespace QuoteSys.Forms
 
         private void mExportBtn_Click(object sender, EventArgs e)
         {
-            List<string> headers = new List<string> { ImportCustomerForm.COLUMN_ID, ImportCustomerForm.COLUMN_CONTACTNAME_LAST,
-                ImportCustomerForm.COLUMN_COMPANY, ImportCustomerForm.COLUMN_ADDRESS1, ImportCustomerForm.COLUMN_ADDRESS2,
+            List<string> headers = new List<string> { ImportCustomerForm.COLUMN_ID, "CONTACT NAME",
+                "COMPANY", ImportCustomerForm.COLUMN_ADDRESS1, ImportCustomerForm.COLUMN_ADDRESS2,
                 ImportCustomerForm.COLUMN_CITY, ImportCustomerForm.COLUMN_STATE, ImportCustomerForm.COLUMN_COUNTRY,
                 ImportCustomerForm.COLUMN_ZIP, ImportCustomerForm.COLUMN_PHONE, ImportCustomerForm.COLUMN_FAX,
                 ImportCustomerForm.COLUMN_EMAIL };

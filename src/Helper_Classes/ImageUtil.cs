@@ -40,7 +40,10 @@ namespace QuoteSys.Helper_Classes
         public static Bitmap ResizeImage(Image image, int width, int height)
         {
             var bitmap = new Bitmap(width, height);
-            bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // An image that reports no resolution (a BMP, or a JPEG with no DPI, under Mono) keeps
+            // the new bitmap's own, because SetResolution throws on 0.
+            if (image.HorizontalResolution > 0 && image.VerticalResolution > 0)
+                bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 
             using (var graphic = Graphics.FromImage(bitmap))
             {

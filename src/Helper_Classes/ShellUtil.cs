@@ -7,13 +7,14 @@ namespace QuoteSys.Helper_Classes
     {
         /// <summary>
         /// Opens a file with the program the desktop assigns to it. Mono's shell execute cannot
-        /// open a document on Linux, so there the desktop's xdg-open is started with the path.
+        /// open a document on Linux, so there the desktop's xdg-open is started with the path, its
+        /// backslashes turned into slashes (Mono's file calls accept them, xdg-open does not).
         /// </summary>
         public static void Open( string path )
         {
             if ( Environment.OSVersion.Platform == PlatformID.Unix )
             {
-                Process.Start( new ProcessStartInfo( "xdg-open", "\"" + path + "\"" ) { UseShellExecute = false } );
+                Process.Start( new ProcessStartInfo( "xdg-open", "\"" + path.Replace( '\\', '/' ) + "\"" ) { UseShellExecute = false } );
             }
             else
             {
