@@ -29,13 +29,16 @@ namespace QuoteSys
 						{
 							// An empty name reads the key's default value.
 							object o = ins.GetValue("");
+							ins.Close();
 							if (o != null)
 							{
 								version = o.ToString();
 								success = true;
 							}
 						}
+						oqs.Close();
 					}
+					local.Close();
 				}
 			}
 			catch

@@ -290,8 +290,11 @@ namespace QuoteSys
                     }
                 }
             }
-            // Resetting this makes the next mouse-up in the text box select all of the text again.
-            mHasFocus = false;
+            // Text changed while the box is not focused: the next click into it selects all again.
+            if (!mTextBox.Focused)
+            {
+                mHasFocus = false;
+            }
         }
 
         private void mListBox_SelectedIndexChanged(object sender, EventArgs e)

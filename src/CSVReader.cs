@@ -220,10 +220,10 @@ namespace QuoteSys {
                 return "";
             }
 
-            // A leading apostrophe is dropped and yields an empty cell, leaving the rest of the
-            // line to be parsed as further cells.
+            // A leading apostrophe starts a comment that runs to the end of the line: it yields one
+            // empty cell, so a comment line is dropped as empty.
             if (line[0] == '\'') { // Comment
-                line = line.Substring(1);
+                line = "";
             } else {
 
 

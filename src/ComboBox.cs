@@ -53,6 +53,7 @@ namespace QuoteSys
 
         public void SetConnected(bool connected)
         {
+            mConnected = connected;
             if (DataGridView != null)
             {
                 ComboBoxEditingControl cb = DataGridView.EditingControl as ComboBoxEditingControl;
@@ -107,11 +108,11 @@ namespace QuoteSys
             }
             
             // Cells without a highlight callback are edited as plain text, with no lookup
-            // connection.
-            if (myControl != null && mHighlightCB != null)
+            // connection. The grid reuses one editing control, so every cell sets it.
+            if (myControl != null)
             {
                 myControl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWih);
-                myControl.SetConnected(mConnected);
+                myControl.SetConnected(mConnected && mHighlightCB != null);
             }
         }
 

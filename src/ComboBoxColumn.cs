@@ -65,7 +65,7 @@ namespace QuoteSys
             set
             {
 
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(ComboBoxCell)))
+                if (value != null && !typeof(ComboBoxCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("Cannot assign " + value.GetType().ToString() +
                                                     " to ComboBoxCell");

@@ -16,8 +16,8 @@ namespace QuoteSys
         [DllImport("user32.dll", EntryPoint = "SendMessageA")]
         private static extern IntPtr SendMessage(IntPtr hWnd, // handle to destination window 
                                          uint Msg, // message 
-                                         long wParam, // first message parameter 
-                                         long lParam // second message parameter 
+                                         IntPtr wParam, // first message parameter 
+                                         IntPtr lParam // second message parameter 
         );
         private const uint WM_SETCURSOR = (uint)0x0020;
 
@@ -105,7 +105,7 @@ namespace QuoteSys
 
         /// <summary>
         /// Only MatchingResult objects are added to Items, so the cast holds. The grid must have a
-        /// current row. This also fires when OnTextUpdate or Enter resets the index to -1.
+        /// current row. This also fires when OnTextUpdate resets the index to -1.
         /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
@@ -136,7 +136,7 @@ namespace QuoteSys
             }
             set
             {
-                SelectedValue = value;
+                Text = Convert.ToString(value);
             }
         }
         public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
@@ -256,10 +256,14 @@ namespace QuoteSys
             if (keyData == Keys.Return && DroppedDown == true)
             {
                 string origText = Text;
+                // The reset below is no new selection: the handler must not clear the chosen id.
+                bool connected = mConnected;
+                mConnected = false;
                 DroppedDown = false;
                 SelectedIndex = -1;
                 Text = origText;
                 Items.Clear();
+                mConnected = connected;
                 if (mConnected == true)
                 {
                     mSelectCB(mSelectedId);
@@ -271,7 +275,7 @@ namespace QuoteSys
         {
             base.OnDropDown(e);
             // change the cursor to something that user's won't hate
-            SendMessage(Handle, WM_SETCURSOR, (long)0, (long)0); // remove Animated Hourglass Cursor
+            SendMessage(Handle, WM_SETCURSOR, IntPtr.Zero, IntPtr.Zero); // remove Animated Hourglass Cursor
         }
         #endregion
 

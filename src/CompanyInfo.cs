@@ -159,8 +159,11 @@ namespace QuoteSys
         /// </summary>
         public static string CalculateLogoHash(byte[] data)
         {
-            MD5 md5 = MD5.Create();
-            byte[] hashVal = md5.ComputeHash(data);
+            byte[] hashVal;
+            using (MD5 md5 = MD5.Create())
+            {
+                hashVal = md5.ComputeHash(data);
+            }
             string hexVal = BitConverter.ToString(hashVal);
             return hexVal;
         }

@@ -79,6 +79,7 @@ namespace QuoteSys
 			// through Back/Next.
 			mTabs.Location = new Point(mTabs.Location.X, mTabs.Location.Y - 30);
 			mTabs.SelectedIndex = 0;
+			InitTabPage();
 
 			// Restrict lengths
 			mCompanyNameTxt.MaxLength = 100;
@@ -97,8 +98,8 @@ namespace QuoteSys
 			mExtraInfoTxt.MaxLength = 200;
 			mBottomTxt.MaxLength = 500;
 
-			// defaults
-			mCompanyNameTxt.Focus();
+			// defaults (the window has no handle yet, so Focus would not take)
+			ActiveControl = mCompanyNameTxt;
 		}
 
 		private void mNextBtn_Click(object sender, System.EventArgs e)
@@ -229,19 +230,24 @@ namespace QuoteSys
 					if (logoImg.Width > 150 || logoImg.Height > 150)
 					{
 						// resize the logo to a more manageable size
+						Image original = logoImg;
 						logoImg = Helper_Classes.ImageUtil.ResizeImageToScale(logoImg, 150, 150);
-						// The preview image is now the resized bitmap, so the type is set to BMP,
-						// yet mLogoData below still holds the original file bytes and the hash is
-						// computed from them.
+						original.Dispose();
+						// The resized bitmap is what is stored, as a BMP.
 						logoType = "BMP";
+						System.IO.MemoryStream resized = new System.IO.MemoryStream();
+						logoImg.Save(resized, System.Drawing.Imaging.ImageFormat.Bmp);
+						logoData = resized.ToArray();
 					}
 					// update UI
+					if (mLogoThumbnail.Image != null)
+						mLogoThumbnail.Image.Dispose();
 					mLogoThumbnail.Image = logoImg;
 					mLogoThumbnail.SizeMode = PictureBoxSizeMode.Zoom;
 					mLogoType = logoType;
 					mLogoData = logoData;
-					// The hash is taken from the raw file bytes assigned just above, so it always
-					// matches mLogoData and not the displayed image.
+					// The hash is taken from the bytes assigned just above, so it always matches
+					// mLogoData.
 					mLogoHash = CompanyInfo.CalculateLogoHash(mLogoData);
 					mClearLogoBtn.Enabled = true;
 				}
@@ -263,6 +269,8 @@ namespace QuoteSys
 			mLogoHash = "";
 			mLogoType = "";
 			mLogoData = null;
+			if (mLogoThumbnail.Image != null)
+				mLogoThumbnail.Image.Dispose();
 			mLogoThumbnail.Image = null;
 			mClearLogoBtn.Enabled = false;
 		}

@@ -106,8 +106,8 @@ namespace QuoteSys
         /// </summary>
         private void mSaveBtn_Click(object sender, EventArgs e)
         {
-            // Whitespace-only text passes this check, because IsNullOrEmpty ignores spaces.
-            if (string.IsNullOrEmpty(this.mAddr1Txt.Text))
+            // Whitespace-only text counts as empty.
+            if (string.IsNullOrEmpty(this.mAddr1Txt.Text.Trim()))
             {
                 MessageBox.Show("Please enter an address.");
                 this.mAddr1Txt.Select();

@@ -15,13 +15,15 @@ namespace QuoteSys {
             mTabs.Location = new System.Drawing.Point(mTabs.Location.X, mTabs.Location.Y - 30);
 
             mTabs.SelectedIndex = 0;
+            InitTabPage();
             mSalesNameTxt.MaxLength = 100;
             mSalesEmailTxt.MaxLength = 75;
             mSalesPhoneTxt.MaxLength = 14;
             mSalesFaxTxt.MaxLength = 14;
             mPrefixTxt.MaxLength = 18;
 
-            mSalesNameTxt.Focus();
+            // The window has no handle yet, so Focus would not take
+            ActiveControl = mSalesNameTxt;
         }
 
         private void mNextBtn_Click(object sender, System.EventArgs e) {
@@ -86,7 +88,7 @@ namespace QuoteSys {
                 // A single word becomes the prefix itself, cut to 18 characters to match the
                 // prefix box's MaxLength, so "madonna" gives "MADONNA".
                 if (parts.Length == 1) {
-                    builder = new System.Text.StringBuilder(mSalesNameTxt.Text.Substring(0, Math.Min(18, mSalesNameTxt.Text.Length)));
+                    builder = new System.Text.StringBuilder(parts[0].Substring(0, Math.Min(18, parts[0].Length)));
                 } else {
                     // Several words give their initials, so "john q smith" gives "JQS".
                     for (int i = 0; i < parts.Length; i++) {

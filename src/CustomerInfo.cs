@@ -47,7 +47,8 @@ namespace QuoteSys
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // Built from fields that Equals compares, so equal customers hash alike.
+            return Id ^ (CompanyName ?? "").GetHashCode() ^ (SalesContact ?? "").GetHashCode();
         }
         /// <summary>
         /// Compares only the contact and address fields and ignores Id and CustomerID. This suits

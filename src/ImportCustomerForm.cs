@@ -90,6 +90,7 @@ namespace QuoteSys
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private System.Windows.Forms.CheckBox mHeadersChk;
         private System.Windows.Forms.StatusStrip mStatusBar;
+        private System.Windows.Forms.ToolStripStatusLabel mStatusLbl;
         private System.Windows.Forms.ProgressBar mProgressBar;
 
         private CSVReader mReader;
@@ -126,6 +127,7 @@ namespace QuoteSys
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.mStatusBar = new System.Windows.Forms.StatusStrip();
+            this.mStatusLbl = new System.Windows.Forms.ToolStripStatusLabel();
             this.mProgressBar = new System.Windows.Forms.ProgressBar();
             this.mTabControl1.SuspendLayout();
             this.mBrowseTab.SuspendLayout();
@@ -338,6 +340,7 @@ namespace QuoteSys
             // 
             // mStatusBar
             // 
+            this.mStatusBar.Items.Add(this.mStatusLbl);
             this.mStatusBar.Location = new System.Drawing.Point(0, 412);
             this.mStatusBar.Name = "mStatusBar";
             this.mStatusBar.Size = new System.Drawing.Size(521, 22);
@@ -436,7 +439,7 @@ namespace QuoteSys
 
         private bool AllColumnsMapped()
         {
-            mStatusBar.Text = "";
+            mStatusLbl.Text = "";
             bool All = true;
 
             for (int i = 0; i < mItemsTable.RowCount; i++)
@@ -446,7 +449,7 @@ namespace QuoteSys
                 if (mItemsTable[mCSVColumn.Index, i].Value == null && (i == ROW_COMPANY || i ==  ROW_CONTACTNAME_LAST || i == ROW_ADDRESS1))
                 {
                     All = false;
-                    mStatusBar.Text = "Address1, Last Name, and Company Name are required.";
+                    mStatusLbl.Text = "Address1, Last Name, and Company Name are required.";
                     break;
                 }
             }
@@ -501,7 +504,7 @@ namespace QuoteSys
                         throw (new QuoteSysException("No data found!"));
 
                     // The loop runs over NumColumns, which can be larger than the number of
-                    // heading names returned.
+                    // heading names returned: those columns are guessed by their generated name.
                     for (int i = 0; i < mReader.NumColumns; i++)
                     {
                         // we try to guestimate column assignment, since the column headings
@@ -515,7 +518,7 @@ namespace QuoteSys
                         // the unused list.
                         if (mItemsTable[mCSVColumn.Index, ROW_ID].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_ID].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains("ID") || columns[i].ToUpper().Contains("NUMBER") || columns[i].ToUpper().Contains("#"))
+                            if (header.Name.ToUpper().Contains("ID") || header.Name.ToUpper().Contains("NUMBER") || header.Name.ToUpper().Contains("#"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_ID].Value = header;
                                 continue;
@@ -527,8 +530,8 @@ namespace QuoteSys
                             // A heading containing NAME but not FIRST is taken as the last name.
                             // This check runs before the company test, so "Company Name" is
                             // claimed here if the last-name slot is still empty.
-                            if (columns[i].ToUpper().Contains("LAST") || columns[i].ToUpper().Contains("SURNAME")
-                                | (columns[i].ToUpper().Contains("NAME") && !columns[i].ToUpper().Contains("FIRST")))
+                            if (header.Name.ToUpper().Contains("LAST") || header.Name.ToUpper().Contains("SURNAME")
+                                | (header.Name.ToUpper().Contains("NAME") && !header.Name.ToUpper().Contains("FIRST")))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_CONTACTNAME_LAST].Value = header;
                                 continue;
@@ -537,7 +540,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_CONTACTNAME_FIRST].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_CONTACTNAME_FIRST].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains("FIRST") || columns[i].ToUpper().Contains("GIVEN"))
+                            if (header.Name.ToUpper().Contains("FIRST") || header.Name.ToUpper().Contains("GIVEN"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_CONTACTNAME_FIRST].Value = header;
                                 continue;
@@ -546,7 +549,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_COMPANY].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_COMPANY].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains("COMPANY") || columns[i].ToUpper().Contains("ORGANIZATION"))
+                            if (header.Name.ToUpper().Contains("COMPANY") || header.Name.ToUpper().Contains("ORGANIZATION"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_COMPANY].Value = header;
                                 continue;
@@ -556,8 +559,8 @@ namespace QuoteSys
                         {
                             // Address line 1 needs ADDRESS or STREET and no digit 2. "Address 2"
                             // or "Street2" is left for the line-2 test below.
-                            if ((columns[i].ToUpper().Contains("ADDRESS") && !columns[i].ToUpper().Contains(""+2))
-                                || columns[i].ToUpper().Contains("STREET") && !columns[i].ToUpper().Contains(""+2))
+                            if ((header.Name.ToUpper().Contains("ADDRESS") && !header.Name.ToUpper().Contains(""+2))
+                                || header.Name.ToUpper().Contains("STREET") && !header.Name.ToUpper().Contains(""+2))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_ADDRESS1].Value = header;
                                 continue;
@@ -565,8 +568,8 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_ADDRESS2].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_ADDRESS2].Value.ToString()))
                         {
-                            if ((columns[i].ToUpper().Contains("ADDRESS") && columns[i].ToUpper().Contains(""+2))
-                                || columns[i].ToUpper().Contains("STREET") && columns[i].ToUpper().Contains(""+2))
+                            if ((header.Name.ToUpper().Contains("ADDRESS") && header.Name.ToUpper().Contains(""+2))
+                                || header.Name.ToUpper().Contains("STREET") && header.Name.ToUpper().Contains(""+2))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_ADDRESS2].Value = header;
                                 continue;
@@ -574,7 +577,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_CITY].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_CITY].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains(COLUMN_CITY))
+                            if (header.Name.ToUpper().Contains(COLUMN_CITY))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_CITY].Value = header;
                                 continue;
@@ -582,7 +585,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_STATE].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_STATE].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains(COLUMN_STATE))
+                            if (header.Name.ToUpper().Contains(COLUMN_STATE))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_STATE].Value = header;
                                 continue;
@@ -591,7 +594,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_COUNTRY].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_COUNTRY].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains(COLUMN_COUNTRY))
+                            if (header.Name.ToUpper().Contains(COLUMN_COUNTRY))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_COUNTRY].Value = header;
                                 continue;
@@ -602,7 +605,7 @@ namespace QuoteSys
                         {
                             // A postal code is recognised by both words, so "Postal Code" matches
                             // but "Postal" alone does not.
-                            if (columns[i].ToUpper().Contains(COLUMN_ZIP) || columns[i].ToUpper().Contains("POSTAL") && columns[i].ToUpper().Contains("CODE"))
+                            if (header.Name.ToUpper().Contains(COLUMN_ZIP) || header.Name.ToUpper().Contains("POSTAL") && header.Name.ToUpper().Contains("CODE"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_ZIP].Value = header;
                                 continue;
@@ -611,7 +614,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_PHONE].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_PHONE].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains(COLUMN_PHONE) || columns[i].ToUpper().Contains("MOBILE"))
+                            if (header.Name.ToUpper().Contains(COLUMN_PHONE) || header.Name.ToUpper().Contains("MOBILE"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_PHONE].Value = header;
                                 continue;
@@ -620,7 +623,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_FAX].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_FAX].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains("FAX"))
+                            if (header.Name.ToUpper().Contains("FAX"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_FAX].Value = header;
                                 continue;
@@ -628,7 +631,7 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_EMAIL].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_EMAIL].Value.ToString()))
                         {
-                            if (columns[i].ToUpper().Contains(COLUMN_EMAIL))
+                            if (header.Name.ToUpper().Contains(COLUMN_EMAIL))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_EMAIL].Value = header;
                                 continue;
@@ -786,22 +789,25 @@ namespace QuoteSys
                                 // first look to see if this sales contact already exists
                                 foreach (CustomerInfo customer in customerInfos)
                                 {
+                                    // Every candidate has this contact and company, so it exists;
+                                    // one that differs is offered for overwrite.
+                                    exists = true;
+                                    toBeModified = customer;
                                     // Without a mapped ID column, a customer matches on field
                                     // equality alone (EqualsIgnoreIDs). With one, the upper-cased
                                     // CustomerID from the file must also equal the stored one.
                                     if ((customer.EqualsIgnoreIDs(newItem) && !columnIndexes.ContainsKey(COLUMN_ID)) ||
                                         (columnIndexes.ContainsKey(COLUMN_ID) && newItem.CustomerID == customer.CustomerID && customer.EqualsIgnoreIDs(newItem)))
                                     {
-                                        exists = true;
-                                        toBeModified = customer;
                                         doesntExists = false;
                                         break;
                                     }
 
                                 }
 
-                                // A match found in the loop above is counted here as unchanged.
-                                // Only rows with no match fall through to the add branch.
+                                // An exact match found in the loop above is counted here as
+                                // unchanged. Only rows with no candidate fall through to the add
+                                // branch.
                                 if (exists && !doesntExists)
                                     numExisted++;
 

@@ -155,30 +155,27 @@ namespace QuoteSys {
                         // column out of the unused list; a column is tested against the fields in
                         // this order, so "Product Code Name" maps to item number, not description.
                         if ( mItemsTable[0, ROW_ID].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_ID].Value.ToString() ) ) {
-                            // names is indexed by i without the i < names.Count check above, so a
-                            // file with more columns than names throws and is reported by the
-                            // catch below.
-                            if ( names[i].ToUpper().Contains( "ID" )
-                                || names[i].ToUpper().Contains( "NUMBER" )
-                                || names[i].ToUpper().Contains( "CODE" ) || names[i].ToUpper().Contains( "#" ) ) {
+                            if ( heading.Name.ToUpper().Contains( "ID" )
+                                || heading.Name.ToUpper().Contains( "NUMBER" )
+                                || heading.Name.ToUpper().Contains( "CODE" ) || heading.Name.ToUpper().Contains( "#" ) ) {
                                 mItemsTable[0, ROW_ID].Value = heading;
                                 continue;
                             }
                         }
                         if ( mItemsTable[0, ROW_DESCRIPTION].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_DESCRIPTION].Value.ToString() ) ) {
-                            if ( names[i].ToUpper().Contains( COLUMN_DESCRIPTION ) || names[i].ToUpper().Contains( "NAME" ) ) {
+                            if ( heading.Name.ToUpper().Contains( COLUMN_DESCRIPTION ) || heading.Name.ToUpper().Contains( "NAME" ) ) {
                                 mItemsTable[0, ROW_DESCRIPTION].Value = heading;
                                 continue;
                             }
                         }
                         if ( mItemsTable[0, ROW_PRICE].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_PRICE].Value.ToString() ) ) {
-                            if ( names[i].ToUpper().Contains( COLUMN_PRICE ) || names[i].ToUpper().Contains( "COST" ) || names[i].ToUpper().Contains( "$" ) ) {
+                            if ( heading.Name.ToUpper().Contains( COLUMN_PRICE ) || heading.Name.ToUpper().Contains( "COST" ) || heading.Name.ToUpper().Contains( "$" ) ) {
                                 mItemsTable[0, ROW_PRICE].Value = heading;
                                 continue;
                             }
                         }
                         if ( mItemsTable[0, ROW_WEIGHT].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_WEIGHT].Value.ToString() ) ) {
-                            if ( names[i].ToUpper().Contains( COLUMN_WEIGHT ) ) {
+                            if ( heading.Name.ToUpper().Contains( COLUMN_WEIGHT ) ) {
                                 mItemsTable[0, ROW_WEIGHT].Value = heading;
                                 continue;
                             }
@@ -258,9 +255,9 @@ namespace QuoteSys {
                     bool newID = true;
                     if ( string.IsNullOrEmpty( mReader.GetCell( start, fields[COLUMN_ID] ) ) ) {
                         numIgnored++;
-                        // This step runs on the import thread rather than through Invoke as at the
-                        // end of the loop.
-                        mProgressBar.PerformStep();
+                        Invoke( (System.Windows.Forms.MethodInvoker) delegate() {
+                            mProgressBar.PerformStep();
+                        } );
                         continue;
                     }
                     SalesItemInfo newItem = new SalesItemInfo();

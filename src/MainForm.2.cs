@@ -115,7 +115,7 @@ namespace QuoteSys
 			return toReturn;
 		}
 
-		//When Cell validation fails, we don't want to allow the row to exit
+		//When Cell validation fails, the row's total no longer counts
 		private void mItemsTable_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
 		{
 			// The row is not kept in edit mode here: a failure only blanks the line total, and
@@ -125,6 +125,7 @@ namespace QuoteSys
 			{
 				//block out the total
 				mItemsTable[mLineTotalColumn.Index, e.RowIndex].Value = "";
+				CalculateTotals();
 			}
 			else
 			{
@@ -199,10 +200,16 @@ namespace QuoteSys
 			}
 
 			// The row is recalculated only when it is in use and every cell passes, so
-			// CalculateRow's parsing never sees an invalid value.
+			// CalculateRow's parsing never sees an invalid value. A row in use that fails has its
+			// total blanked, as RowValidating does (Mono raises no RowValidating).
 			if (DoUseRow(e.RowIndex) && ValidateRow(e.RowIndex) == null)
 			{
 				CalculateRow(e.RowIndex);
+				CalculateTotals();
+			}
+			else if (DoUseRow(e.RowIndex))
+			{
+				mItemsTable[mLineTotalColumn.Index, e.RowIndex].Value = "";
 				CalculateTotals();
 			}
 		}
@@ -636,7 +643,7 @@ namespace QuoteSys
 									return;
 								}
 								PopulateShippingInfoCB(custInfoId, mShippingIDTxt);
-								mShippingContactTxt.Hide();
+								mShippingContactTxt.setListVisible(false);
 								mShippingTermsTxt.Focus();
 							}
 						}

@@ -431,7 +431,8 @@ namespace QuoteSys
             GetShippingCustomer(ref cust, true);
             SetBillingCustomer(cust);
 
-            mCurrShippingId = mCurrBillingId;
+            // The billing fields now hold the shipping contact, so the tracked billing id follows.
+            mCurrBillingId = mCurrShippingId;
         }
 
 
@@ -751,7 +752,9 @@ namespace QuoteSys
                 {
                     MessageBox.Show("Export failed: \n\r" + errorString, "Error");
                 }
-
+                // The temp logo is needed only while the PDF is made
+                if (filePath != string.Empty)
+                    File.Delete(filePath);
             }
         }
 
@@ -803,7 +806,10 @@ namespace QuoteSys
             form.SalesItems = salesItems;
 
             errorStr = "";
-            return QuoteSysExporter.SavePDF(pdfFile, form, mCurrentCompany, filePath, mCurrentSalesman, billCust, shipCust, out errorStr);
+            bool saved = QuoteSysExporter.SavePDF(pdfFile, form, mCurrentCompany, filePath, mCurrentSalesman, billCust, shipCust, out errorStr);
+            if (filePath != string.Empty)
+                File.Delete(filePath);
+            return saved;
         }
 
         /// <summary>
@@ -831,9 +837,12 @@ namespace QuoteSys
 
 
             errorStr = "";
-            return QuoteSysExporter.SavePDF(pdfFile, form, DatabaseManager.Instance.GetCompany(form.CompanyId), filePath, 
+            bool saved = QuoteSysExporter.SavePDF(pdfFile, form, DatabaseManager.Instance.GetCompany(form.CompanyId), filePath, 
                 DatabaseManager.Instance.GetSalesman(form.SalesmanId), DatabaseManager.Instance.GetCustomer(form.BillingId), 
                 DatabaseManager.Instance.GetCustomer(form.ShippingId), out errorStr);
+            if (filePath != string.Empty)
+                File.Delete(filePath);
+            return saved;
         }
 
         private void emailAsAttachmentToolStripMenuItem_Click(object sender, EventArgs e)
@@ -903,10 +912,13 @@ namespace QuoteSys
                             string[] versions = theReaderKey.GetSubKeyNames();
                             foreach (string version in versions)
                             {
-                                RegistryKey installPathKey = theReaderKey.OpenSubKey(version).OpenSubKey("InstallPath");
+                                RegistryKey versionKey = theReaderKey.OpenSubKey(version);
+                                RegistryKey installPathKey = versionKey.OpenSubKey("InstallPath");
+                                versionKey.Close();
                                 if (installPathKey != null)
                                 {
                                     object data = installPathKey.GetValue("");
+                                    installPathKey.Close();
                                     if (data != null)
                                     {
                                         adobePath = data.ToString();
@@ -914,10 +926,10 @@ namespace QuoteSys
                                         break; // Get out.  We found an install path
                                     }
                                 }
-                                installPathKey.GetValueNames();
                             }
-
+                            theReaderKey.Close();
                         }
+                        adobeReaderKey.Close();
                     }
                 }
                 catch

@@ -356,9 +356,11 @@ namespace QuoteSys
                     FormInfo info = DatabaseManager.Instance.GetForm(fid);
                     if (info != null)
                     {
-                        // Forms with the same reference number share a file name, so a later one
-                        // overwrites the earlier PDF while its path is still listed twice.
+                        // Forms with the same reference number (a quote and its order) get
+                        // (1), (2) and so on, so each keeps its own PDF.
                         string path = Path.Combine(tmpDir, info.ReferenceNum) + ".pdf";
+                        for (int counter = 1; File.Exists(path); counter++)
+                            path = Path.Combine(tmpDir, info.ReferenceNum) + "(" + counter + ").pdf";
                         string error;
                         // One failed export stops the whole batch and no mail is sent.
                         if(!SavePDF(info, path, out error))

@@ -842,9 +842,9 @@ namespace QuoteSys
                         {
                             // In viewing mode the company is only saved as the default; the shown
                             // form is left unchanged.
+                            newCompanyInfo.Id = id;
                             if (mCurrentMode != FORM_MODE.VIEWING)
                             {
-                                newCompanyInfo.Id = id;
                                 SetCompany(newCompanyInfo);
                             }
                             DatabaseManager.Instance.SetDefaultValue("DEFAULT_COMPANY", "", newCompanyInfo.Id);
@@ -901,6 +901,9 @@ namespace QuoteSys
         private void mCompanyListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             MatchingResult result = (MatchingResult)mCompanyListBox.SelectedItem;
+            // Clearing the list for a reload leaves no item selected
+            if (result == null)
+                return;
 
             //set the current company
             SetCompany(this.mCompanies[result.mID]);
@@ -915,6 +918,8 @@ namespace QuoteSys
         private void mSalesmanListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             MatchingResult result = (MatchingResult)mSalesmanListBox.SelectedItem;
+            if (result == null)
+                return;
 
             //set the current salesman
             SetSalesman(this.mSalesmen[result.mID]);
@@ -1156,8 +1161,7 @@ namespace QuoteSys
                     }
                     else
                     {
-                        // This clears the error text on the unit price cell, not the weight cell.
-                        mItemsTable[mUnitPriceColumn.Index, row].ErrorText = "";
+                        mItemsTable[mWeightColumn.Index, row].ErrorText = "";
                     }
                 }
                 else if (mItemsTable.Columns[column] == mLineDiscountColumn) //error checking for line discount

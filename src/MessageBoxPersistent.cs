@@ -130,9 +130,11 @@ namespace QuoteSys
         /// </summary>
         public static Persistent_Result ShowDialog( string text, string caption, IWin32Window parent )
         {
-            MessageBoxPersistent box = new MessageBoxPersistent( text, caption );
-            box.ShowDialog( parent );
-            return box.mResult;
+            using ( MessageBoxPersistent box = new MessageBoxPersistent( text, caption ) )
+            {
+                box.ShowDialog( parent );
+                return box.mResult;
+            }
         }
         private void mYes_Click( object sender, EventArgs e )
         {

@@ -34,7 +34,7 @@ namespace QuoteSys
             // The first company is picked from the start, so Next always has a company to change
             if (mCompaniesListBox.Items.Count > 0)
                 mCompaniesListBox.SelectedIndex = 0;
-            mCompaniesListBox.Focus();
+            ActiveControl = mCompaniesListBox;
         }
 
         public bool Retroactive

@@ -37,7 +37,7 @@ namespace QuoteSys
 
 			InitAvailableSalesmen();
 
-			mSalesmenListBox.Focus();
+			ActiveControl = mSalesmenListBox;
 		}
         #endregion
 
@@ -129,7 +129,7 @@ namespace QuoteSys
 				if (names.Length == 1)
 				{
 					// Single word ... add first 18 chars, or if there are only 18, just add them all
-					initials = mSalesNameTxt.Text.Substring(0, Math.Min(18, mSalesNameTxt.Text.Length));
+					initials = names[0].Substring(0, Math.Min(18, names[0].Length));
 				}
 				else
 				{

@@ -17,7 +17,7 @@ namespace QuoteSys
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Set only by the Save/Open button and cleared by Cancel.
+        /// Set only by the Save/Open button once the name is confirmed, and cleared by Cancel.
         /// </summary>
         private string mName = "";
 
@@ -65,16 +65,17 @@ namespace QuoteSys
 
             if (mSaving && index > -1)
             {
-                // The default button is No, so Enter declines. Declining returns and leaves the
-                // dialog open.
+                // The default button is No, so Enter declines. Declining forgets the name and
+                // leaves the dialog open.
                 DialogResult result = MessageBox.Show("Report \"" + mName + "\" already exist.  Do you want to overwrite?", "Confirm Overwrite", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (result == DialogResult.No)
-                { return; }
+                { mName = ""; return; }
             }
             else if (!mSaving && index < 0)
             {
                 // Opening a name that is not in the database also leaves the dialog open.
                 MessageBox.Show(mName + " does not exist");
+                mName = "";
                 return;
             }
 

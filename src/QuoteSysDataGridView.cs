@@ -13,9 +13,9 @@ namespace QuoteSys
 				ProcessTabKey(e.KeyData);
 				return true;
 			}
-			else if( e.KeyData == Keys.Delete || e.KeyData == Keys.Back )
+			else if( ( e.KeyData == Keys.Delete || e.KeyData == Keys.Back ) && CurrentCell != null )
 			{
-				// Blanks the current cell, then lets the base handling run as well.
+				// Blanks the current cell, if any, then lets the base handling run as well.
 				this[CurrentCell.ColumnIndex, CurrentCell.RowIndex].Value = "";
 			}
 			return base.ProcessDataGridViewKey( e );

@@ -344,9 +344,9 @@ namespace QuoteSys
             // and 2 item fields gives 2 columns.
             int uniqueColumns = Math.Max( fieldCount, itemColumns );
 
-            // The printable width is split evenly. For example, portrait with 5 columns gives
-            // 7.5/5 = 1.5, so "1.5in".
-            string colSize = reportInfo.UseLandscape ? (10.5f/uniqueColumns).ToString() + "in" : (7.5f / uniqueColumns).ToString() + "in";
+            // The printable width (the page less two 0.5in margins) is split evenly. For example,
+            // portrait with 5 columns gives 7.5/5 = 1.5, so "1.5in".
+            string colSize = reportInfo.UseLandscape ? (10f/uniqueColumns).ToString() + "in" : (7.5f / uniqueColumns).ToString() + "in";
 
             // Only the first uniqueColumns entries are filled. The loops below use the length only
             // as the field count.

@@ -74,13 +74,13 @@ namespace QuoteSys.Forms
             SalesItemInfo item = new SalesItemInfo();
             try
             {
+                item.Id = mId;
                 item.ItemId = mItemNumberTxt.Text;
                 item.Description = mDescTxt.Text;
                 // Decimal.Parse follows the current culture, so the decimal separator depends on
-                // the Windows regional settings.
-                item.Weight = Decimal.Parse(mWeightTxt.Text.Trim());
-                item.Price = Decimal.Parse(mPriceTxt.Text.Trim());
-                item.Id = mId;
+                // the Windows regional settings. A blank box, which validation accepts, is 0.
+                item.Weight = string.IsNullOrEmpty(mWeightTxt.Text) ? 0 : Decimal.Parse(mWeightTxt.Text.Trim());
+                item.Price = string.IsNullOrEmpty(mPriceTxt.Text) ? 0 : Decimal.Parse(mPriceTxt.Text.Trim());
             }
             catch
             { }

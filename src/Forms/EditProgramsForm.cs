@@ -194,6 +194,7 @@ namespace QuoteSys.Forms
                 // New entries get id -1, and names are not checked for duplicates.
                 mProgramsList.Items.Add(new MatchingResult(-1, form.ProgramName));
             }
+            form.Dispose();
         }
 
         private void mDeleteBtn_Click(object sender, EventArgs e)

@@ -174,6 +174,7 @@ namespace QuoteSys.Forms
 
                     }
                 }
+                form.Dispose();
             }
 
         }

@@ -18,16 +18,14 @@ namespace QuoteSys.Helper_Classes
         /// <summary>
         /// Returns null instead of throwing when the bytes cannot be read as an image. A null array
         /// also ends up as null, because the exception from the MemoryStream constructor is caught.
+        /// The stream stays open: the image reads from it for as long as it lives.
         /// </summary>
         public static Image GetImage(byte[] data)
         {
             Image image = null;
             try
             {
-                using (var ms = new MemoryStream(data))
-                {
-                    image = Image.FromStream(ms);
-                }
+                image = Image.FromStream(new MemoryStream(data));
             }
             catch
             {

@@ -36,11 +36,11 @@ namespace QuoteSys.Helper_Classes
 
         // Reg Functions
         [DllImport("Advapi32.dll")]
-        static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out int phkResult);
+        static extern uint RegOpenKeyEx(UIntPtr hKey, string lpSubKey, uint ulOptions, int samDesired, out IntPtr phkResult);
         [DllImport("Advapi32.dll")]
-        static extern uint RegCloseKey(int hKey);
+        static extern uint RegCloseKey(IntPtr hKey);
         [DllImport("advapi32.dll")]
-        public static extern int RegQueryValueEx(int hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
+        public static extern int RegQueryValueEx(IntPtr hKey, string lpValueName, int lpReserved, ref uint lpType, System.Text.StringBuilder lpData, ref uint lpcbData);
 
         public static string GetRegKey64(UIntPtr inHive, String inKeyName, String inPropertyName)
         {
@@ -55,7 +55,7 @@ namespace QuoteSys.Helper_Classes
         //inHive should be eg: HKEY_LOCAL_MACHINE
         public static string GetRegKey64(UIntPtr inHive, String inKeyName, RegSAM in32or64key, String inPropertyName)
         {
-            int hkey = 0;
+            IntPtr hkey = IntPtr.Zero;
             try
             {
                 // Returns null only when the key cannot be opened. Otherwise it returns whatever
@@ -74,9 +74,9 @@ namespace QuoteSys.Helper_Classes
             }
             finally
             {
-                // The handle is closed only if one was opened, since hkey stays 0 when the open
+                // The handle is closed only if one was opened, since hkey stays zero when the open
                 // fails.
-                if (0 != hkey) RegCloseKey(hkey);
+                if (IntPtr.Zero != hkey) RegCloseKey(hkey);
             }
         }
     }
