@@ -53,8 +53,8 @@ namespace QuoteSys
         private int mOriginalHeight;
 
         /// <summary>
-        /// Stays null until the control is first moved. With PositionTop set, setListVisible reads
-        /// .Value, so the control must have been positioned before the list is shown or hidden.
+        /// Where the control starts, then wherever the form moves it. With PositionTop set,
+        /// setListVisible returns the control there when the list is hidden.
         /// </summary>
         private Nullable<System.Drawing.Point> mOriginalLocation;
 
@@ -119,7 +119,7 @@ namespace QuoteSys
             // Initial height is one text row plus one list item.
             this.Height = mOriginalHeight + (int)mListItemHeight;
             mListBox.Height = this.Height - mOriginalHeight + 8;
-            mOriginalLocation = null;
+            mOriginalLocation = this.Location;
             mManuallyPositioned = false;
             
             if (!PositionTop)
