@@ -105,7 +105,7 @@ namespace QuoteSys
 
         /// <summary>
         /// Only MatchingResult objects are added to Items, so the cast holds. The grid must have a
-        /// current row. This also fires when OnTextUpdate resets the index to -1.
+        /// current row. This also fires when OnTextUpdate or Enter resets the index to -1.
         /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
@@ -256,14 +256,10 @@ namespace QuoteSys
             if (keyData == Keys.Return && DroppedDown == true)
             {
                 string origText = Text;
-                // The reset below is no new selection: the handler must not clear the chosen id.
-                bool connected = mConnected;
-                mConnected = false;
                 DroppedDown = false;
                 SelectedIndex = -1;
                 Text = origText;
                 Items.Clear();
-                mConnected = connected;
                 if (mConnected == true)
                 {
                     mSelectCB(mSelectedId);

@@ -80,6 +80,17 @@ namespace QuoteSys.Tests
         }
 
         [Fact]
+        public void CsvReaderLeavesOutCommentsFromAnApostropheToTheLineEnd()
+        {
+            string file = TestEnv.NewFile("comments.csv");
+            File.WriteAllText(file, "a,b\n'exported by hand, \"draft\"\nx,y,'checked\n");
+            CSVReader reader = new CSVReader(file);
+            Assert.Equal(2, reader.NumRows);
+            Assert.Equal(2, reader.NumColumns);
+            Assert.Equal(new[] { "x", "y" }, new[] { reader.GetCell(1, 0), reader.GetCell(1, 1) });
+        }
+
+        [Fact]
         public void CsvReaderRejectsBrokenQuoting()
         {
             string file = TestEnv.NewFile("bad.csv");

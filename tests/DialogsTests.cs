@@ -248,6 +248,29 @@ namespace QuoteSys.Tests
         }
 
         [Fact]
+        public void ReportNameDeclinedOrNotFoundIsNotGivenBack()
+        {
+            string name = "Dlg " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            DB.SaveReport(new ReportInfo { Name = name });
+            OpenSaveReportForm save = new OpenSaveReportForm(true);
+            OpenSaveReportForm open = new OpenSaveReportForm(false);
+            save.SaveName = name;
+            Field<ComboBox>(open, "mNameCombo").Text = name + " 2";
+            foreach (OpenSaveReportForm dlg in new[] { save, open })
+            {
+                // Overwrite declined, or no such report; then the window is closed
+                dlg.Show();
+                Answer(dlg == save ? DialogResult.No : DialogResult.OK);
+                Click(dlg, "mSaveBtn");
+                Check();
+                Assert.True(dlg.Visible);
+                dlg.Close();
+            }
+            Assert.Equal("", save.SaveName);
+            Assert.Equal("", open.OpenName);
+        }
+
+        [Fact]
         public void ExportedCustomersAreReadBackByTheImportsGuessing()
         {
             string tag = "Ex" + Guid.NewGuid().ToString("N").Substring(0, 6);

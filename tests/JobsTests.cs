@@ -42,6 +42,9 @@ namespace QuoteSys.Tests
                 File.WriteAllText(Path.Combine(folder, "values.xml"),
                     "<values><value name=\"\" type=\"string\">" + keys[i + 1] + "</value></values>");
             }
+            // Versions left behind with no install path come before the one that has it
+            foreach (string version in new[] { "9.0", "10.0", "12.0" })
+                Directory.CreateDirectory(Path.Combine(sRegistry, "LocalMachine/software/adobe/acrobat reader/" + version));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", sRegistry);
         }
 
@@ -126,6 +129,8 @@ namespace QuoteSys.Tests
             else if (dialog is CreateCompanyForm || dialog is CreateSalesmanForm)
             {
                 bool company = dialog is CreateCompanyForm;
+                if (company && mFile != null && mFile.EndsWith(".png"))
+                    MainFormTests.Call(dialog, "mLogoBrowseBtn_Click", null, EventArgs.Empty);
                 ((TextBox)Field(dialog, company ? "mCompanyNameTxt" : "mSalesNameTxt")).Text = company ? "Acme" : mSalesman;
                 MainFormTests.Call(dialog, "finish");
             }
@@ -219,6 +224,57 @@ namespace QuoteSys.Tests
         }
 
         [Fact]
+        public void CustomersComeFromAnUnknownShippingIdAndCopyToBilling()
+        {
+            DatabaseManager db = DatabaseManager.Instance;
+            int other = db.AddCustomer(new CustomerInfo { CompanyName = "Other Co", Address1 = "1 Elm St" });
+            mAnswer = created =>
+            {
+                ((TextBox)Field(created, "mCompanyNameTxt")).Text = "Ship Co";
+                ((TextBox)Field(created, "mAddr1Txt")).Text = "5 Dock Rd";
+                Press(created, "mSaveBtn");
+            };
+            Enter("mShippingIDTxt", "S9");
+            Click("mShippingIDTxt_Leave");
+            Assert.Equal("Ship Co", db.GetCustomer("S9").CompanyName);
+            Assert.True(((Control)Field(mForm, "mShippingContactTxt")).Visible);
+
+            // Customers without an ID: the copy is the one shipped to, not another with a blank ID
+            int billing = db.AddCustomer(new CustomerInfo { CustomerID = "B1", CompanyName = "Bill Co", Address1 = "2 Oak St" });
+            int shipping = db.AddCustomer(new CustomerInfo { CompanyName = "Dock Co", Address1 = "5 Dock Rd" });
+            mForm.PopulateBillingInfoCB(billing, null);
+            mForm.PopulateShippingInfoCB(shipping, null);
+            Click("mCopyToBillingBtn_Click");
+            ((DataGridView)Field(mForm, "mItemsTable")).Rows.Add(new object[] { "1", "W-1", "Widget", "", "3", "50", "" });
+            Click("mSaveFormBtn_Click");
+            FormInfo saved = db.GetForm((int)Field(mForm, "mCurrentFormID"));
+            Assert.Equal(new[] { shipping, shipping }, new[] { saved.BillingId, saved.ShippingId });
+            Assert.Equal("Other Co", db.GetCustomer(other).CompanyName);
+        }
+
+        [Fact]
+        public void CompanyAddedWithALargeLogoWhileAFormIsViewedBecomesTheDefault()
+        {
+            TypeQuote();
+            Click("mSaveFormBtn_Click");
+            mFile = TestEnv.NewFile("logo.png");
+            using (Bitmap big = new Bitmap(300, 200))
+                big.Save(mFile, System.Drawing.Imaging.ImageFormat.Png);
+            Click("mAddCompanyMenuItem_Click");
+
+            int added = DatabaseManager.Instance.GetAllCompanies().Max(c => c.Id);
+            string nothing;
+            int id;
+            DatabaseManager.Instance.GetDefaultValue(DBStatics.DEFAULT_COMPANY, out nothing, out id);
+            Assert.Equal(added, id);
+            // Stored as it was resized, a BMP
+            CompanyInfo logo = DatabaseManager.Instance.GetCompanyLogo(added);
+            Assert.Equal(CompanyInfo.CalculateLogoHash(logo.LogoBin), logo.LogoHash);
+            using (Image stored = Image.FromStream(new MemoryStream(logo.LogoBin)))
+                Assert.Equal(new object[] { "BMP", 150, 100 }, new object[] { CompanyInfo.GetLogoType(stored.RawFormat), stored.Width, stored.Height });
+        }
+
+        [Fact]
         public void AddedSalespersonChosenOnTheFormGivesTheSavedFormTheirPrefix()
         {
             mSalesman = "Rob Jones";
@@ -240,12 +296,25 @@ namespace QuoteSys.Tests
             CustomerInfo stored = DatabaseManager.Instance.SearchCustomers("Jones").Single();
             Assert.Equal(new[] { "C7", "Ann Smith", "12 Mill Rd", "Lima", "a@b.c" },
                 new[] { stored.CustomerID, stored.SalesContact, stored.Address1, stored.City, stored.Email });
+
+            // The same contact and company in another city, with a column that has no heading
+            mFile = Csv("Customer ID,Last Name,Company,Address,City,Email", "c7,\"Smith, Ann\",Jones Paper,12 Mill Rd,Troy,a@b.c,2024");
+            mAnswer = dialog =>
+            {
+                if (dialog is MessageBoxPersistent)
+                    Press(dialog, "mYes");
+                else
+                    Import(dialog);
+            };
+            Click("salesContactsToolStripMenuItem_Click");
+            Assert.Equal("Troy", DatabaseManager.Instance.SearchCustomers("Jones").Single().City);
         }
 
         [Fact]
         public void SalesItemsImportedFromCsvAreLookedUpAndOneIsDeleted()
         {
-            mFile = Csv("Item Number,Description,Price,Weight", "w-1,Widget,$12.50,3", "W-2,Gadget,4,1");
+            // A row with no item number, a heading that names no field, and a column with none
+            mFile = Csv("Item Number,Description,Price,Kg", ",Blank,1,1", "w-1,Widget,$12.50,3,new", "W-2,Gadget,4,1");
             mAnswer = Import;
             Click("salesItemsToolStripMenuItem_Click");
             Func<string[]> lookUp = () => DatabaseManager.Instance.GetMatches("SalesItems", "ItemId", "W-", true, true)
@@ -255,14 +324,29 @@ namespace QuoteSys.Tests
 
             mAnswer = items =>
             {
+                if (items is EditItemForm)
+                {
+                    // A blank weight is accepted
+                    ((TextBox)Field(items, "mDescTxt")).Text = "Widget 2";
+                    ((TextBox)Field(items, "mWeightTxt")).Text = "";
+                    Press(items, "mOkBtn");
+                    return;
+                }
+                DataGridView grid = (DataGridView)Field(items, "mItemsTable");
                 ((TextBox)Field(items, "mSearchTxt")).Text = "W-2";
                 Press(items, "mSearchBtn");
-                ((DataGridView)Field(items, "mItemsTable")).Rows[0].Selected = true;
+                grid.Rows[0].Selected = true;
                 Press(items, "mDeleteBtn");
+                ((TextBox)Field(items, "mSearchTxt")).Text = "W-1";
+                Press(items, "mSearchBtn");
+                grid.CurrentCell = grid[1, 0];
+                Press(items, "mEditBtn");
                 items.Close();
             };
             Click("salesItemToolStripMenuItem_Click");
             Assert.Equal(new[] { "W-1" }, lookUp());
+            SalesItemInfo edited = DatabaseManager.Instance.GetSalesItems("W-1").Single();
+            Assert.Equal(new object[] { "Widget 2", 12.5m, 0m }, new object[] { edited.Description, edited.Price, edited.Weight });
         }
 
         [Fact]

@@ -120,6 +120,11 @@ namespace QuoteSys.Tests
         [Fact]
         public void FirstStartRunsTheWizardUntilItIsCompleted()
         {
+            // Each wizard's first page needs a name before Next
+            foreach (Form wizard in new Form[] { new CreateCompanyForm(), new CreateSalesmanForm() })
+                using (wizard)
+                    Assert.False(((Button)Get(wizard, "mNextBtn")).Enabled);
+
             MainForm cancelled = Start(dialog => dialog.Close());
             Assert.False(cancelled.WizardCompleted);
             cancelled.Dispose();
@@ -182,6 +187,61 @@ namespace QuoteSys.Tests
             Assert.Equal("TS1001A", Saved().ReferenceNum);
             Assert.Equal("Order", DatabaseManager.Instance.GetFormType(Saved().Type));
             Assert.Equal(107.5m, Saved().GetTotalSale());
+        }
+
+        [Fact]
+        public void RowChangedToAnInvalidValueLeavesTheTotals()
+        {
+            TypeQuote("2");
+            DataGridView grid = (DataGridView)Get(mForm, "mItemsTable");
+            Action<int> edited = row => Call(mForm, "mItemsTable_CellValidated", grid, new DataGridViewCellEventArgs(5, row));
+            edited(0);
+            edited(1);
+            Assert.Equal("104.50", Text("mSubtotalTxt"));
+
+            // Mono ends the edit (CellEndEdit), Windows also validates the row on leaving it
+            grid[5, 0].Value = "abc";
+            edited(0);
+            Assert.Equal("19.00", Text("mSubtotalTxt"));
+            grid[5, 1].Value = "x";
+            Call(mForm, "mItemsTable_RowValidating", grid, new DataGridViewCellCancelEventArgs(5, 1));
+            Assert.Equal("0.00", Text("mSubtotalTxt"));
+
+            // Delete with no current cell
+            grid.CurrentCell = null;
+            Call(grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Delete));
+        }
+
+        [Fact]
+        public void LookUpsKeepTheTypedTextAndTheChosenItem()
+        {
+            mForm = Start(FinishWizard);
+            mForm.Show();
+            DatabaseManager.Instance.AddSalesItem(new SalesItemInfo { ItemId = "W-1", Description = "Widget", Price = 12.5m, Weight = 3m }, false);
+
+            // A click into a box that has the focus places the caret
+            TextBox box = (TextBox)Get(Get(mForm, "mBillingCompanyNameTxt"), "mTextBox");
+            box.Focus();
+            Assert.True(box.Focused);
+            box.Text = "Jones";
+            box.Select(2, 0);
+            Call(Get(mForm, "mBillingCompanyNameTxt"), "mTextBox_OnMouseUp", box, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Equal(0, box.SelectionLength);
+
+            // The item arrowed to in the grid's list and taken with Enter fills the row
+            DataGridView grid = (DataGridView)Get(mForm, "mItemsTable");
+            grid.Rows.Add(new object[] { "1" });
+            grid.CurrentCell = grid[1, 0];
+            grid.BeginEdit(true);
+            ComboBoxEditingControl combo = (ComboBoxEditingControl)grid.EditingControl;
+            combo.Text = "W";
+            Call(combo, "OnTextUpdate", EventArgs.Empty);
+            combo.SelectedIndex = 0;
+            Assert.True(combo.DroppedDown);
+            Message msg = new Message();
+            Call(combo, "ProcessCmdKey", msg, Keys.Return);
+            Assert.Equal("Widget", grid[2, 0].Value);
+            Assert.Equal("12.50", grid[5, 0].Value);
         }
 
         [Fact]
