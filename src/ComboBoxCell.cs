@@ -17,7 +17,7 @@ namespace QuoteSys
         private ComboBoxColumn.SelectCallback mSelectCB;
 
         private bool mConnected;
-        private bool mMustBeginWih;
+        private bool mMustBeginWith;
 
         public ComboBoxCell()
         {
@@ -26,7 +26,7 @@ namespace QuoteSys
             mHighlightCB = null;
             mSelectCB = null;
             mConnected = false;
-            mMustBeginWih = false;
+            mMustBeginWith = false;
         }
 
 
@@ -37,7 +37,7 @@ namespace QuoteSys
             mHighlightCB = highlightCB;
             mSelectCB = selectCB;
             mConnected = true;
-            mMustBeginWih = mustBeginWith;
+            mMustBeginWith = mustBeginWith;
 
             // If the grid already has a ComboBoxEditingControl open, the settings apply now.
             // Otherwise InitializeEditingControl applies them when editing begins.
@@ -46,7 +46,7 @@ namespace QuoteSys
                 ComboBoxEditingControl cb = DataGridView.EditingControl as ComboBoxEditingControl;
                 if (cb != null)
                 {
-                    cb.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWih);
+                    cb.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWith);
                 }
             }
         }
@@ -78,7 +78,7 @@ namespace QuoteSys
             myCell.mHighlightCB = mHighlightCB;
             myCell.mSelectCB = mSelectCB;
             myCell.mConnected = mConnected;
-            myCell.mMustBeginWih = mMustBeginWih;
+            myCell.mMustBeginWith = mMustBeginWith;
             return myCell;
         }
 
@@ -111,7 +111,7 @@ namespace QuoteSys
             // connection. The grid reuses one editing control, so every cell sets it.
             if (myControl != null)
             {
-                myControl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWih);
+                myControl.ConnectControl(mTableName, mColumnName, mHighlightCB, mSelectCB, mMustBeginWith);
                 myControl.SetConnected(mConnected && mHighlightCB != null);
             }
         }

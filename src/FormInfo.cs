@@ -100,9 +100,9 @@ namespace QuoteSys
         }
 
         /// <summary>
-        /// For example, GetGSM(50, 3428) returns 100.
+        /// For example, GetHHP(50, 3428) returns 100.
         /// </summary>
-        public static decimal GetGSM(decimal gsm, decimal psi)
+        public static decimal GetHHP(decimal gsm, decimal psi)
         {
             return (gsm * psi) / 1714.0m;
         }
@@ -111,7 +111,7 @@ namespace QuoteSys
         {
             get
             {
-                return GetGSM(this.GSM, this.PSI);
+                return GetHHP(this.GSM, this.PSI);
             }
         }
 

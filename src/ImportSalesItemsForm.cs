@@ -232,7 +232,7 @@ namespace QuoteSys {
                 fields.Add( COLUMN_WEIGHT, ( (ColumnHeading) mItemsTable[mCSVColumn.Index, ROW_WEIGHT].Value ).Index );
             }
 
-            bool overwriteOK = false, dontAppend = false;
+            bool overwriteOK = false, dontOverwrite = false;
 
             try {
                 // Controls belong to the UI thread, so doImport touches them through Invoke;
@@ -307,15 +307,15 @@ namespace QuoteSys {
                         else if ( existing.Count > 0 ) {
                             bool edit = false;
                             //overwrite the first  existing item, if accepted or if it's already been through
-                            if ( !overwriteOK && !dontAppend ) {
+                            if ( !overwriteOK && !dontOverwrite ) {
                                 // The checkbox stands in for a prompt: checked acts as yes-to-all
                                 // and unchecked as no-to-all, so the first duplicate sets
-                                // overwriteOK or dontAppend and later duplicates skip this block.
+                                // overwriteOK or dontOverwrite and later duplicates skip this block.
                                 MessageBoxPersistent.Persistent_Result result = (MessageBoxPersistent.Persistent_Result) ( mOverwriteChk.Checked ? MessageBoxPersistent.Persistent_Result.YES_TO_ALL : MessageBoxPersistent.Persistent_Result.NO_TO_ALL );
 
                                 if ( result == MessageBoxPersistent.Persistent_Result.NO )
                                     edit = false;
-                                else if ( result == MessageBoxPersistent.Persistent_Result.NO_TO_ALL ) { edit = false; dontAppend = true; }
+                                else if ( result == MessageBoxPersistent.Persistent_Result.NO_TO_ALL ) { edit = false; dontOverwrite = true; }
                                 else if ( result == MessageBoxPersistent.Persistent_Result.YES )
                                     edit = true;
                                 else { edit = true; overwriteOK = true; }

@@ -16,7 +16,7 @@ namespace QuoteSys
 			this.newToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mNewQuoteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mNewOrderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.mNewConsignmenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.mNewConsignmentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exportToPDFToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -242,7 +242,7 @@ namespace QuoteSys
 			this.newToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.mNewQuoteMenuItem,
 			this.mNewOrderMenuItem,
-			this.mNewConsignmenMenuItem});
+			this.mNewConsignmentMenuItem});
 			this.newToolStripMenuItem.Name = "newToolStripMenuItem";
 			this.newToolStripMenuItem.Text = "&New";
 			// 
@@ -259,11 +259,11 @@ namespace QuoteSys
 			this.mNewOrderMenuItem.Text = "&Order";
 			this.mNewOrderMenuItem.Click += new System.EventHandler(this.mNewMenuItem_Click);
 			// 
-			// mNewConsignmenMenuItem
+			// mNewConsignmentMenuItem
 			// 
-			this.mNewConsignmenMenuItem.Name = "mNewConsignmenMenuItem";
-			this.mNewConsignmenMenuItem.Text = "&Consignment";
-			this.mNewConsignmenMenuItem.Click += new System.EventHandler(this.mNewMenuItem_Click);
+			this.mNewConsignmentMenuItem.Name = "mNewConsignmentMenuItem";
+			this.mNewConsignmentMenuItem.Text = "&Consignment";
+			this.mNewConsignmentMenuItem.Click += new System.EventHandler(this.mNewMenuItem_Click);
 			// 
 			// openToolStripMenuItem
 			// 
@@ -1479,7 +1479,7 @@ namespace QuoteSys
 			this.mSurchargeTxt.MaxLength = 10;
 			this.mSurchargeTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Generic_ValueChanged);
 			this.mSurchargeTxt.Leave += new System.EventHandler(this.mSurchargeTxt_Leave);
-			this.mSurchargeTxt.Validating += new System.ComponentModel.CancelEventHandler(this.mVolumeDiscoutTxt_Validating);
+			this.mSurchargeTxt.Validating += new System.ComponentModel.CancelEventHandler(this.mSurchargeTxt_Validating);
 			// 
 			// mFreightLbl
 			// 
@@ -1807,7 +1807,7 @@ namespace QuoteSys
 		private System.Windows.Forms.ToolStripMenuItem newToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mNewQuoteMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem mNewOrderMenuItem;
-		private System.Windows.Forms.ToolStripMenuItem mNewConsignmenMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem mNewConsignmentMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem exportToPDFToolStripMenuItem;

@@ -619,7 +619,7 @@ namespace QuoteSys
                     mTypeCombo.SelectedIndex = i;
                     break;
                 }
-                else if (((MatchingResult)mTypeCombo.Items[i]).mName.ToUpper().Contains(FORM_TYPE_CONSIGNMENT) && (sender == mNewConsignmenMenuItem))
+                else if (((MatchingResult)mTypeCombo.Items[i]).mName.ToUpper().Contains(FORM_TYPE_CONSIGNMENT) && (sender == mNewConsignmentMenuItem))
                 {
                     mTypeCombo.SelectedIndex = i;
                     break;
@@ -678,7 +678,7 @@ namespace QuoteSys
         private void ConvertToOrder()
         {
             // Switch to 'Order' form type
-            FormInfo wordObjQuery = DatabaseManager.Instance.GetForm(mReferenceTxt.Text, GetType(FORM_TYPE_ORDER).mID);
+            FormInfo existingOrder = DatabaseManager.Instance.GetForm(mReferenceTxt.Text, GetType(FORM_TYPE_ORDER).mID);
 
             MessageBox.Show("Modify form as desired and click '" + mSaveFormBtn.Text + "'.", "Form not yet saved.");
 
@@ -760,14 +760,14 @@ namespace QuoteSys
 
         private void salesItemsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ImportSalesItemsForm foo = new ImportSalesItemsForm();
-            foo.ShowDialog(this);
+            ImportSalesItemsForm importForm = new ImportSalesItemsForm();
+            importForm.ShowDialog(this);
         }
 
         private void salesContactsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ImportCustomerForm foo = new ImportCustomerForm();
-            foo.ShowDialog(this);
+            ImportCustomerForm importForm = new ImportCustomerForm();
+            importForm.ShowDialog(this);
         }
 
         /// <summary>

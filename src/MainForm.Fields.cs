@@ -530,9 +530,9 @@ namespace QuoteSys
 				//if we are using the modified SalesPerson then update that we want to use it in salesman info
 				if (mCurrentMode == FORM_MODE.CREATING && mCurrentSalesman != null &&mCurrentSalesman.Id == modifySalesmanForm.SalesmanInfo.Id)
 				{
-					SalesmanInfo salesan = DatabaseManager.Instance.GetSalesman(modifySalesmanForm.SalesmanInfo.Id);
-					mDefaultSalesman = salesan;
-					SetSalesman(salesan);
+					SalesmanInfo salesman = DatabaseManager.Instance.GetSalesman(modifySalesmanForm.SalesmanInfo.Id);
+					mDefaultSalesman = salesman;
+					SetSalesman(salesman);
 
 				}
 			}
@@ -687,8 +687,8 @@ namespace QuoteSys
 
 			// This handler is shared by the GSM and PSI boxes. The result is computed only when
 			// both boxes hold numbers; otherwise the result box is cleared.
-			TextBox you = ((TextBox)sender);
-			string entered = you.Text;
+			TextBox box = ((TextBox)sender);
+			string entered = box.Text;
 			if (string.IsNullOrEmpty(entered))
 			{
 				mHHPTxt.Text = "";
@@ -700,22 +700,22 @@ namespace QuoteSys
 			catch
 			{
 				MessageBox.Show("Invalid number!");
-				you.Focus();
+				box.Focus();
 				// The red background stays until the text is edited, when InvalidatedTextChanged
 				// sets it back.
-				you.BackColor = Color.Red;
+				box.BackColor = Color.Red;
 				mHHPTxt.Text = "";
 				return;
 			}
 
 			//if the sender is GSM
 			if (sender == mGSMTxt)
-				you = mPSITxt;
+				box = mPSITxt;
 			else
-				you = mGSMTxt;
+				box = mGSMTxt;
 
 
-			entered = you.Text;
+			entered = box.Text;
 			if (string.IsNullOrEmpty(entered))
 			{
 				mHHPTxt.Text = "";
@@ -726,14 +726,14 @@ namespace QuoteSys
 			catch
 			{
 				MessageBox.Show("Invalid number!");
-				you.Focus();
-				you.BackColor = Color.Red;
+				box.Focus();
+				box.BackColor = Color.Red;
 				mHHPTxt.Text = "";
 				return;
 			}
 
 			// Both boxes were checked above, so these parses cannot fail here.
-			decimal HHP = FormInfo.GetGSM(decimal.Parse(mGSMTxt.Text), decimal.Parse(mPSITxt.Text));
+			decimal HHP = FormInfo.GetHHP(decimal.Parse(mGSMTxt.Text), decimal.Parse(mPSITxt.Text));
 
 			mHHPTxt.Text = NumberUtil.GetRoundedNoDecimalsString(HHP);
 		}

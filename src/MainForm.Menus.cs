@@ -177,10 +177,10 @@ namespace QuoteSys
             // the suffixes keep sorting after the earlier ones.
             if (selectedMenu.Contains("Revised"))
             {
-                // isAlphaNumeric only accepts letters, whitespace and commas, so a trailing digit
+                // isAlphabetic only accepts letters, whitespace and commas, so a trailing digit
                 // falls through to the else branch and gets a first "A" suffix instead of being
                 // incremented.
-                if (isAlphaNumeric(lastChar.ToString()))
+                if (isAlphabetic(lastChar.ToString()))
                 {
                     string refNo = mReferenceTxt.Text.Remove(mReferenceTxt.Text.Length - 1);
 
@@ -245,7 +245,7 @@ namespace QuoteSys
             mEditDropDownBtn.DropDownItems.AddRange(new ToolStripItem[] { editToolStripMenuItem, copyToNewToolStripMenuItem });
         }
 
-        private void mVolumeDiscoutTxt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        private void mSurchargeTxt_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             
         }
@@ -273,10 +273,10 @@ namespace QuoteSys
             aboutForm.ShowDialog(this);
         }
 
-        public static bool isAlphaNumeric(string strToCheck)
+        public static bool isAlphabetic(string strToCheck)
         {
-            System.Text.RegularExpressions.Regex objAlphaNumericPattern = new System.Text.RegularExpressions.Regex("^[a-zA-Z\\s,]*$");
-            return objAlphaNumericPattern.IsMatch(strToCheck);
+            System.Text.RegularExpressions.Regex objAlphabeticPattern = new System.Text.RegularExpressions.Regex("^[a-zA-Z\\s,]*$");
+            return objAlphabeticPattern.IsMatch(strToCheck);
         }
 
 

@@ -61,9 +61,9 @@ namespace QuoteSys
         {
             mName = mNameCombo.Text;
             // A negative result means no report with this name exists.
-            int index = DatabaseManager.Instance.GetReportID(mName);
+            int reportId = DatabaseManager.Instance.GetReportID(mName);
 
-            if (mSaving && index > -1)
+            if (mSaving && reportId > -1)
             {
                 // The default button is No, so Enter declines. Declining forgets the name and
                 // leaves the dialog open.
@@ -71,7 +71,7 @@ namespace QuoteSys
                 if (result == DialogResult.No)
                 { mName = ""; return; }
             }
-            else if (!mSaving && index < 0)
+            else if (!mSaving && reportId < 0)
             {
                 // Opening a name that is not in the database also leaves the dialog open.
                 MessageBox.Show(mName + " does not exist");

@@ -29,7 +29,7 @@ namespace QuoteSys
         /// Never throws. On any failure it returns false and puts the exception message in
         /// errorStr; on success errorStr is "".
         /// </summary>
-        public static bool SavePDF( string filename, ReportInfo report, List<FormInfo> forms, Dictionary<int, List<SalesItemInfo>> salesItems, CompanyInfo company, SalesmanInfo saleman, out string errorStr )
+        public static bool SavePDF( string filename, ReportInfo report, List<FormInfo> forms, Dictionary<int, List<SalesItemInfo>> salesItems, CompanyInfo company, SalesmanInfo salesman, out string errorStr )
         {
             bool ret = true;
             errorStr = "";
@@ -66,7 +66,7 @@ namespace QuoteSys
                 infoFrame.Top = MigraDocCore.DocumentObjectModel.Shapes.ShapePosition.Top;
                 infoFrame.RelativeVertical = MigraDocCore.DocumentObjectModel.Shapes.RelativeVertical.Margin;
 
-                PrintInfo( company, saleman, report, infoFrame );
+                PrintInfo( company, salesman, report, infoFrame );
 
                 // Create a second text frame to handle two column lists - Outdated - This isn't needed now
                 MigraDocCore.DocumentObjectModel.Shapes.TextFrame statesFrame = section.AddTextFrame();

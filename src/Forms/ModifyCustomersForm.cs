@@ -71,14 +71,14 @@ namespace QuoteSys.Forms
             // cells and as a whole row, must be counted and removed only once.
             HashSet<int> toDelete = new HashSet<int>();
             HashSet<DataGridViewRow> rowsToDelete = new HashSet<DataGridViewRow>();
-            String strConfirm;
+            String customerIdStr;
             foreach (DataGridViewCell item in mCustomersTable.SelectedCells)
             {
                 // Cells that belong to no row report index -1 and are skipped.
                 if (item.OwningRow.Index != -1) //the header
                 {
-                    strConfirm = mCustomersTable[mCustomerIdColumn.Index, item.RowIndex].Value.ToString();
-                    toDelete.Add(Int32.Parse(strConfirm));
+                    customerIdStr = mCustomersTable[mCustomerIdColumn.Index, item.RowIndex].Value.ToString();
+                    toDelete.Add(Int32.Parse(customerIdStr));
                     rowsToDelete.Add(item.OwningRow);
                 }
 

@@ -67,10 +67,10 @@ namespace QuoteSys.Helper_Classes
                 }
                 uint lpType = 0;
                 uint lpcbData = 1024;
-                StringBuilder AgeBuffer = new StringBuilder(1024);
-                RegQueryValueEx(hkey, inPropertyName, 0, ref lpType, AgeBuffer, ref lpcbData);
-                string Age = AgeBuffer.ToString();
-                return Age;
+                StringBuilder valueBuffer = new StringBuilder(1024);
+                RegQueryValueEx(hkey, inPropertyName, 0, ref lpType, valueBuffer, ref lpcbData);
+                string value = valueBuffer.ToString();
+                return value;
             }
             finally
             {
