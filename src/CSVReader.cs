@@ -280,13 +280,13 @@ namespace QuoteSys {
 
             foreach (char key in mSpecialChars.Keys) {
                 if (buffer.IndexOf(key) > -1) {
-                    buffer = buffer.Replace(key, (char)mSpecialChars[key]);
+                    buffer = buffer.Replace(key, mSpecialChars[key]);
                 }
             }
 
             foreach (string key in mSpecialStrings.Keys) {
                 if (buffer.IndexOf(key) > -1) {
-                    buffer = buffer.Replace(key, (string)mSpecialStrings[key]);
+                    buffer = buffer.Replace(key, mSpecialStrings[key]);
                 }
             }
 

@@ -19,7 +19,7 @@ namespace QuoteSys
                                          IntPtr wParam, // first message parameter 
                                          IntPtr lParam // second message parameter 
         );
-        private const uint WM_SETCURSOR = (uint)0x0020;
+        private const uint WM_SETCURSOR = 0x0020;
 
         #region Constructor
         public ComboBoxEditingControl()

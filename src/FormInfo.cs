@@ -60,9 +60,9 @@ namespace QuoteSys
             this.HostMachine = "";
             // Zero surcharge and freight cost are the defaults. With a zero FreightCost, freight
             // falls back to FreightPercentage.
-            this.Surcharge = new decimal?(new decimal(0));
+            this.Surcharge = 0m;
             this.VolumeType = "";
-            this.FreightCost = new decimal?(new decimal(0));
+            this.FreightCost = 0m;
             this.Comments = "";
             this.Program = "";
             this.LastModified = DateTime.Now;
@@ -76,24 +76,24 @@ namespace QuoteSys
         /// </summary>
         public decimal GetTotalSale()
         {
-            decimal preDiscountTotal = new decimal(0);
-            decimal weight = new decimal(0);
+            decimal preDiscountTotal = 0m;
+            decimal weight = 0m;
             for (int i = 0; i < this.SalesItems.Count; i++)
             {
-                decimal tmpTotal = (this.SalesItems[i].Price * (decimal) this.SalesItems[i].Quantity);
+                decimal tmpTotal = (this.SalesItems[i].Price * this.SalesItems[i].Quantity);
                 tmpTotal -= (tmpTotal * this.SalesItems[i].Item_Discount) * 0.01m;
                 preDiscountTotal += tmpTotal;
                 // Each item's weight counts once for every unit, as on the form and the PDF.
-                weight += this.SalesItems[i].Weight * (decimal) this.SalesItems[i].Quantity;
+                weight += this.SalesItems[i].Weight * this.SalesItems[i].Quantity;
             }
             preDiscountTotal -= (preDiscountTotal * this.Discount) * 0.01m;
             // The subtotal is captured before the surcharge, so percentage freight is never
             // charged on the surcharge.
             decimal subtotal = preDiscountTotal;
             // Only a positive surcharge is applied. Null, zero and negative values are ignored.
-            if (this.Surcharge.HasValue && (this.Surcharge.Value > new decimal(0)))
+            if (this.Surcharge.HasValue && (this.Surcharge.Value > 0m))
             {
-                preDiscountTotal += (preDiscountTotal * (this.Surcharge.HasValue ? this.Surcharge.Value : new decimal(0))) * 0.01m;
+                preDiscountTotal += (preDiscountTotal * this.Surcharge.Value) * 0.01m;
             }
             preDiscountTotal += getFreightEstimate(weight, subtotal);
             return preDiscountTotal;
@@ -121,7 +121,7 @@ namespace QuoteSys
         /// </summary>
         public decimal getFreightEstimate(decimal totalWeight, decimal subtotal)
         {
-            if (this.FreightCost.HasValue && (this.FreightCost.Value != new decimal(0)))
+            if (this.FreightCost.HasValue && (this.FreightCost.Value != 0m))
             {
                 // Rounding defaults to on when the setting is absent. Math.Round on decimal rounds
                 // halves to even, so 12.5 becomes 12.
@@ -133,7 +133,7 @@ namespace QuoteSys
             }
             // Percentage freight is always rounded to a whole amount. For example, 5% of 25.65 is
             // 1.2825, which becomes 1.
-            return Math.Round((decimal) ((subtotal * this.FreightPercentage) * 0.01m));
+            return Math.Round((subtotal * this.FreightPercentage) * 0.01m);
         }
     }
 }

@@ -559,8 +559,8 @@ namespace QuoteSys
                         {
                             // Address line 1 needs ADDRESS or STREET and no digit 2. "Address 2"
                             // or "Street2" is left for the line-2 test below.
-                            if ((header.Name.ToUpper().Contains("ADDRESS") && !header.Name.ToUpper().Contains(""+2))
-                                || header.Name.ToUpper().Contains("STREET") && !header.Name.ToUpper().Contains(""+2))
+                            if ((header.Name.ToUpper().Contains("ADDRESS") && !header.Name.ToUpper().Contains("2"))
+                                || header.Name.ToUpper().Contains("STREET") && !header.Name.ToUpper().Contains("2"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_ADDRESS1].Value = header;
                                 continue;
@@ -568,8 +568,8 @@ namespace QuoteSys
                         }
                         if (mItemsTable[mCSVColumn.Index, ROW_ADDRESS2].Value == null || String.IsNullOrEmpty(mItemsTable[mCSVColumn.Index, ROW_ADDRESS2].Value.ToString()))
                         {
-                            if ((header.Name.ToUpper().Contains("ADDRESS") && header.Name.ToUpper().Contains(""+2))
-                                || header.Name.ToUpper().Contains("STREET") && header.Name.ToUpper().Contains(""+2))
+                            if ((header.Name.ToUpper().Contains("ADDRESS") && header.Name.ToUpper().Contains("2"))
+                                || header.Name.ToUpper().Contains("STREET") && header.Name.ToUpper().Contains("2"))
                             {
                                 mItemsTable[mCSVColumn.Index, ROW_ADDRESS2].Value = header;
                                 continue;

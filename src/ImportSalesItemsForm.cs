@@ -311,7 +311,7 @@ namespace QuoteSys {
                                 // The checkbox stands in for a prompt: checked acts as yes-to-all
                                 // and unchecked as no-to-all, so the first duplicate sets
                                 // overwriteOK or dontOverwrite and later duplicates skip this block.
-                                MessageBoxPersistent.Persistent_Result result = (MessageBoxPersistent.Persistent_Result) ( mOverwriteChk.Checked ? MessageBoxPersistent.Persistent_Result.YES_TO_ALL : MessageBoxPersistent.Persistent_Result.NO_TO_ALL );
+                                MessageBoxPersistent.Persistent_Result result = mOverwriteChk.Checked ? MessageBoxPersistent.Persistent_Result.YES_TO_ALL : MessageBoxPersistent.Persistent_Result.NO_TO_ALL;
 
                                 if ( result == MessageBoxPersistent.Persistent_Result.NO )
                                     edit = false;

@@ -246,10 +246,10 @@ namespace QuoteSys
 				decimal total = quantity * unitPrice;
 
 				//take of the line discount
-				decimal newTotal = total - (total * lineDiscount * (decimal).01);
+				decimal newTotal = total - (total * lineDiscount * 0.01m);
 
 				// take off the general discount
-				newTotal = newTotal - (newTotal * genDiscount * (decimal).01);
+				newTotal = newTotal - (newTotal * genDiscount * 0.01m);
 
 				//set the value
 				mItemsTable[mLineTotalColumn.Index, row].Value = NumberUtil.GetRoundedString(newTotal);
@@ -306,7 +306,7 @@ namespace QuoteSys
 			}
 			// The surcharge is a percentage of the discounted subtotal. For example a subtotal of
 			// 1000.00 with a 2% surcharge gives 20.00, so net is 1020.00.
-			decimal surcharge = subtotal * surchrg * (decimal).01;
+			decimal surcharge = subtotal * surchrg * 0.01m;
 			mSurchargeCalcDiscTxt.Text = NumberUtil.GetRoundedString(surcharge);
 
 			decimal net = subtotal + surcharge;
@@ -337,7 +337,7 @@ namespace QuoteSys
 				// Freight is taken on the subtotal, not on the net, so the surcharge is not
 				// charged freight. For example 3% of 1000.00 is 30, and the total is 1020.00 + 30
 				// = 1050.00.
-				freight = freight * subtotal * (decimal).01;
+				freight = freight * subtotal * 0.01m;
 				freight = Math.Round(freight);
 			}
 			mFreightTotalTxt.Text = NumberUtil.GetRoundedString(freight);

@@ -815,20 +815,17 @@ namespace QuoteSys
                 {
                     CompanyInfo newCompanyInfo = createForm.CompanyInfo;
                     int id = DatabaseManager.Instance.AddCompany(newCompanyInfo);
-                    // The conditional returns LogoBin in both cases, so logobin is always just
-                    // newCompanyInfo.LogoBin.
-                    byte[] logobin = newCompanyInfo.LogoBin == null ? null : newCompanyInfo.LogoBin;
                     if (!string.IsNullOrEmpty(newCompanyInfo.LogoHash))
                     {
                         // This uses the indexer when the ID is already cached, because Add would
                         // throw on an existing key.
                         if (mLogos.ContainsKey(id))
                         {
-                            this.mLogos[id] = ImageUtil.GetImage(logobin);
+                            this.mLogos[id] = ImageUtil.GetImage(newCompanyInfo.LogoBin);
                         }
                         else
                         {
-                            mLogos.Add(id, ImageUtil.GetImage(logobin));
+                            mLogos.Add(id, ImageUtil.GetImage(newCompanyInfo.LogoBin));
                         }
                         
                         DatabaseManager.Instance.SetCompanyLogo(newCompanyInfo, id);

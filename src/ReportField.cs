@@ -12,10 +12,6 @@ namespace QuoteSys
 
         public ReportField(int id, string friendly, string column)
         {
-            // These defaults are overwritten at once by the arguments.
-            this.ID = -1;
-            this.FriendlyName = "";
-            this.PropertyName = "";
             this.ID = id;
             this.FriendlyName = friendly;
             this.PropertyName = column;

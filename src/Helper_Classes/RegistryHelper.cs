@@ -69,8 +69,7 @@ namespace QuoteSys.Helper_Classes
                 uint lpcbData = 1024;
                 StringBuilder valueBuffer = new StringBuilder(1024);
                 RegQueryValueEx(hkey, inPropertyName, 0, ref lpType, valueBuffer, ref lpcbData);
-                string value = valueBuffer.ToString();
-                return value;
+                return valueBuffer.ToString();
             }
             finally
             {
