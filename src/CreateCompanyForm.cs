@@ -82,21 +82,21 @@ namespace QuoteSys
 			InitTabPage();
 
 			// Restrict lengths
-			mCompanyNameTxt.MaxLength = 100;
-			mAddress1Txt.MaxLength = 100;
-			mAddress2Txt.MaxLength = 100;
-			mCityTxt.MaxLength = 50;
+			mCompanyNameTxt.MaxLength = CompanyInfo.NAME_LENGTH;
+			mAddress1Txt.MaxLength = CompanyInfo.ADDRESS_LENGTH;
+			mAddress2Txt.MaxLength = CompanyInfo.ADDRESS_LENGTH;
+			mCityTxt.MaxLength = CompanyInfo.CITY_LENGTH;
 			// Two characters, room for a two-letter state code.
-			mStateTxt.MaxLength = 2;
-			mZipTxt.MaxLength = 10;
+			mStateTxt.MaxLength = CompanyInfo.STATE_LENGTH;
+			mZipTxt.MaxLength = CompanyInfo.ZIP_LENGTH;
 			// Fourteen characters covers a formatted number like "(555) 555-5555".
-			mPhoneTxt.MaxLength = 14;
-			mFax1Txt.MaxLength = 14;
-			mFax1ContactTxt.MaxLength = 50;
-			mFax2Txt.MaxLength = 14;
-			mFax2ContactTxt.MaxLength = 50;
-			mExtraInfoTxt.MaxLength = 200;
-			mBottomTxt.MaxLength = 500;
+			mPhoneTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
+			mFax1Txt.MaxLength = CompanyInfo.PHONE_LENGTH;
+			mFax1ContactTxt.MaxLength = CompanyInfo.FAX_CONTACT_LENGTH;
+			mFax2Txt.MaxLength = CompanyInfo.PHONE_LENGTH;
+			mFax2ContactTxt.MaxLength = CompanyInfo.FAX_CONTACT_LENGTH;
+			mExtraInfoTxt.MaxLength = CompanyInfo.EXTRA_LENGTH;
+			mBottomTxt.MaxLength = CompanyInfo.BOTTOM_TEXT_LENGTH;
 
 			// defaults (the window has no handle yet, so Focus would not take)
 			ActiveControl = mCompanyNameTxt;
@@ -227,14 +227,14 @@ namespace QuoteSys
 					string logoType = CompanyInfo.GetLogoType(logoImg.RawFormat);
 					// Only logos wider or taller than 150 pixels are rescaled to fit 150x150;
 					// smaller ones keep their decoded image and detected type.
-					if (logoImg.Width > 150 || logoImg.Height > 150)
+					if (logoImg.Width > CompanyInfo.LOGO_MAX_WIDTH || logoImg.Height > CompanyInfo.LOGO_MAX_HEIGHT)
 					{
 						// resize the logo to a more manageable size
 						Image original = logoImg;
-						logoImg = Helper_Classes.ImageUtil.ResizeImageToScale(logoImg, 150, 150);
+						logoImg = Helper_Classes.ImageUtil.ResizeImageToScale(logoImg, CompanyInfo.LOGO_MAX_WIDTH, CompanyInfo.LOGO_MAX_HEIGHT);
 						original.Dispose();
 						// The resized bitmap is what is stored, as a BMP.
-						logoType = "BMP";
+						logoType = Helper_Classes.ImageUtil.RESIZED_IMG_TYPE;
 						System.IO.MemoryStream resized = new System.IO.MemoryStream();
 						logoImg.Save(resized, System.Drawing.Imaging.ImageFormat.Bmp);
 						logoData = resized.ToArray();

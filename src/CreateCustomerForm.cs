@@ -58,7 +58,7 @@ namespace QuoteSys
             this.mCompleted = false;
             // The 15-character limit only matters if a longer custID is passed in. Text set in
             // code isn't cut by MaxLength.
-            this.mIDTxt.MaxLength = 15;
+            this.mIDTxt.MaxLength = CustomerInfo.CUSTOMER_ID_LENGTH;
             this.mCompanyNameTxt.MaxLength = CompanyInfo.NAME_LENGTH;
             this.mContactTxt.MaxLength = 100;
             this.mAddr1Txt.MaxLength = CompanyInfo.ADDRESS_LENGTH;
@@ -68,7 +68,7 @@ namespace QuoteSys
             // two-letter code.
             this.mStateTxt.MaxLength = CompanyInfo.STATE_LENGTH;
             this.mZipTxt.MaxLength = CompanyInfo.ZIP_LENGTH;
-            this.mCountryTxt.MaxLength = 150;
+            this.mCountryTxt.MaxLength = CustomerInfo.COUNTRY_LENGTH;
             this.mPhoneTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
             this.mFaxTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
             this.mEmailTxt.MaxLength = 75;

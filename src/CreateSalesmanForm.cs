@@ -16,11 +16,11 @@ namespace QuoteSys {
 
             mTabs.SelectedIndex = 0;
             InitTabPage();
-            mSalesNameTxt.MaxLength = 100;
-            mSalesEmailTxt.MaxLength = 75;
-            mSalesPhoneTxt.MaxLength = 14;
-            mSalesFaxTxt.MaxLength = 14;
-            mPrefixTxt.MaxLength = 18;
+            mSalesNameTxt.MaxLength = SalesmanInfo.NAME_LENGTH;
+            mSalesEmailTxt.MaxLength = SalesmanInfo.EMAIL_LENGTH;
+            mSalesPhoneTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
+            mSalesFaxTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
+            mPrefixTxt.MaxLength = SalesmanInfo.PREFIX_LENGTH;
 
             // The window has no handle yet, so Focus would not take
             ActiveControl = mSalesNameTxt;
@@ -88,7 +88,7 @@ namespace QuoteSys {
                 // A single word becomes the prefix itself, cut to 18 characters to match the
                 // prefix box's MaxLength, so "madonna" gives "MADONNA".
                 if (parts.Length == 1) {
-                    builder = new System.Text.StringBuilder(parts[0].Substring(0, Math.Min(18, parts[0].Length)));
+                    builder = new System.Text.StringBuilder(parts[0].Substring(0, Math.Min(SalesmanInfo.PREFIX_LENGTH, parts[0].Length)));
                 } else {
                     // Several words give their initials, so "john q smith" gives "JQS".
                     for (int i = 0; i < parts.Length; i++) {

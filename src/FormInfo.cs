@@ -125,7 +125,7 @@ namespace QuoteSys
             {
                 // Rounding defaults to on when the setting is absent. Math.Round on decimal rounds
                 // halves to even, so 12.5 becomes 12.
-                if (Context.Instance.GetBoolValue("Round_Freight", true))
+                if (Context.Instance.GetBoolValue(Context.ROUND_FREIGHT_KEY, true))
                 {
                     return Math.Round((this.FreightCost.Value * totalWeight));
                 }

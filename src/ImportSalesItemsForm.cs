@@ -107,7 +107,7 @@ namespace QuoteSys {
             for ( int i = 0; i < mItemsTable.RowCount; i++ ) {
                 // Row 3 (ROW_WEIGHT) is exempt, so Next and Finish need only item number,
                 // description and price mapped.
-                if ( mItemsTable[mCSVColumn.Index, i].Value == null && i != 3 ) {
+                if ( mItemsTable[mCSVColumn.Index, i].Value == null && i != ROW_WEIGHT ) {
                     all = false;
                     break;
                 }
@@ -134,10 +134,10 @@ namespace QuoteSys {
 
                     //Building table for assignments
                     mItemsTable.Rows.Add( 4 );
-                    mItemsTable[1, 0].Value = "Item Number";
-                    mItemsTable[1, 1].Value = "Description";
-                    mItemsTable[1, 2].Value = "Price";
-                    mItemsTable[1, 3].Value = "Weight";
+                    mItemsTable[mDBColumn.Index, ROW_ID].Value = "Item Number";
+                    mItemsTable[mDBColumn.Index, ROW_DESCRIPTION].Value = "Description";
+                    mItemsTable[mDBColumn.Index, ROW_PRICE].Value = "Price";
+                    mItemsTable[mDBColumn.Index, ROW_WEIGHT].Value = "Weight";
 
                     mTabControl1.SelectedIndex = 1;
 
@@ -154,29 +154,29 @@ namespace QuoteSys {
                         // Each field takes the first matching column and continue keeps that
                         // column out of the unused list; a column is tested against the fields in
                         // this order, so "Product Code Name" maps to item number, not description.
-                        if ( mItemsTable[0, ROW_ID].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_ID].Value.ToString() ) ) {
+                        if ( mItemsTable[mCSVColumn.Index, ROW_ID].Value == null || string.IsNullOrEmpty( mItemsTable[mCSVColumn.Index, ROW_ID].Value.ToString() ) ) {
                             if ( heading.Name.ToUpper().Contains( "ID" )
                                 || heading.Name.ToUpper().Contains( "NUMBER" )
                                 || heading.Name.ToUpper().Contains( "CODE" ) || heading.Name.ToUpper().Contains( "#" ) ) {
-                                mItemsTable[0, ROW_ID].Value = heading;
+                                mItemsTable[mCSVColumn.Index, ROW_ID].Value = heading;
                                 continue;
                             }
                         }
-                        if ( mItemsTable[0, ROW_DESCRIPTION].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_DESCRIPTION].Value.ToString() ) ) {
+                        if ( mItemsTable[mCSVColumn.Index, ROW_DESCRIPTION].Value == null || string.IsNullOrEmpty( mItemsTable[mCSVColumn.Index, ROW_DESCRIPTION].Value.ToString() ) ) {
                             if ( heading.Name.ToUpper().Contains( COLUMN_DESCRIPTION ) || heading.Name.ToUpper().Contains( "NAME" ) ) {
-                                mItemsTable[0, ROW_DESCRIPTION].Value = heading;
+                                mItemsTable[mCSVColumn.Index, ROW_DESCRIPTION].Value = heading;
                                 continue;
                             }
                         }
-                        if ( mItemsTable[0, ROW_PRICE].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_PRICE].Value.ToString() ) ) {
+                        if ( mItemsTable[mCSVColumn.Index, ROW_PRICE].Value == null || string.IsNullOrEmpty( mItemsTable[mCSVColumn.Index, ROW_PRICE].Value.ToString() ) ) {
                             if ( heading.Name.ToUpper().Contains( COLUMN_PRICE ) || heading.Name.ToUpper().Contains( "COST" ) || heading.Name.ToUpper().Contains( "$" ) ) {
-                                mItemsTable[0, ROW_PRICE].Value = heading;
+                                mItemsTable[mCSVColumn.Index, ROW_PRICE].Value = heading;
                                 continue;
                             }
                         }
-                        if ( mItemsTable[0, ROW_WEIGHT].Value == null || string.IsNullOrEmpty( mItemsTable[0, ROW_WEIGHT].Value.ToString() ) ) {
+                        if ( mItemsTable[mCSVColumn.Index, ROW_WEIGHT].Value == null || string.IsNullOrEmpty( mItemsTable[mCSVColumn.Index, ROW_WEIGHT].Value.ToString() ) ) {
                             if ( heading.Name.ToUpper().Contains( COLUMN_WEIGHT ) ) {
-                                mItemsTable[0, ROW_WEIGHT].Value = heading;
+                                mItemsTable[mCSVColumn.Index, ROW_WEIGHT].Value = heading;
                                 continue;
                             }
                         }

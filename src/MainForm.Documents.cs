@@ -732,7 +732,7 @@ namespace QuoteSys
                 {
                     try
                     {
-                        filePath = Path.Combine(Context.GetValue("TempDirectory", ".\\"), Guid.NewGuid().ToString() + "." + company.LogoType);
+                        filePath = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, ".\\"), Guid.NewGuid().ToString() + "." + company.LogoType);
                         File.WriteAllBytes(filePath, company.LogoBin);
                     }
                     catch 
@@ -794,7 +794,7 @@ namespace QuoteSys
             {
                 try
                 {
-                    filePath = Path.Combine(Context.GetValue("TempDirectory", ".\\"), Guid.NewGuid().ToString() + "." + company.LogoType);
+                    filePath = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, ".\\"), Guid.NewGuid().ToString() + "." + company.LogoType);
                     File.WriteAllBytes(filePath, company.LogoBin);
                 }
                 catch
@@ -826,7 +826,7 @@ namespace QuoteSys
             {
                 try
                 {
-                    filePath = Path.Combine(Context.GetValue("TempDirectory", ".\\"), Guid.NewGuid().ToString() + "." + company.LogoType);
+                    filePath = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, ".\\"), Guid.NewGuid().ToString() + "." + company.LogoType);
                     File.WriteAllBytes(filePath, company.LogoBin);
                 }
                 catch
@@ -849,7 +849,7 @@ namespace QuoteSys
         {
             // The file is named after type and reference; the loop below appends (1), (2) and so
             // on until the name is free, e.g. "Order - 123(2).pdf".
-            string sourcePath = Path.Combine(Context.GetValue("TempDirectory", Path.Combine(Context.WorkingDir, "tmp")), mTypeCombo.SelectedItem.ToString() + " - " + mReferenceTxt.Text);
+            string sourcePath = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, Path.Combine(Context.WorkingDir, "tmp")), mTypeCombo.SelectedItem.ToString() + " - " + mReferenceTxt.Text);
             string pdfFilePath = sourcePath + ".pdf";
 
             int counter = 0;
@@ -946,7 +946,7 @@ namespace QuoteSys
                 adobePath = Path.Combine(adobePath, "AcroRd32.exe");
 
                 // Follow same workflow as 'Export to PDF'
-                string sourcePath = Path.Combine(Context.GetValue("TempDirectory", Path.Combine(Context.WorkingDir, "tmp")), mTypeCombo.SelectedItem.ToString() + " - " + mReferenceTxt.Text);
+                string sourcePath = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, Path.Combine(Context.WorkingDir, "tmp")), mTypeCombo.SelectedItem.ToString() + " - " + mReferenceTxt.Text);
                 string pdfFilePath = sourcePath + ".pdf";
 
                 int counter = 0;

@@ -323,7 +323,7 @@ namespace QuoteSys
 				}
 				// For example a rate of 0.45 on a total weight of 100 gives 45.
 				freight = freight * totalWeight;
-				if (Context.Instance.GetBoolValue("Round_Freight", true))
+				if (Context.Instance.GetBoolValue(Context.ROUND_FREIGHT_KEY, true))
 				{
 					freight = Math.Round(freight);
 				}

@@ -289,7 +289,7 @@ namespace QuoteSys
         {
             // The GUID in the file name keeps previews from colliding with, or locking against, a
             // PDF that is still open from an earlier preview.
-            string filePath = Path.Combine(Context.GetValue("TempDirectory", Path.Combine(Context.WorkingDir, "tmp")),
+            string filePath = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, Path.Combine(Context.WorkingDir, "tmp")),
                 (mTypeCombo.SelectedItem.ToString() + " - " + Guid.NewGuid().ToString()));
 
             string pdfPath = filePath + ".pdf";
@@ -345,7 +345,7 @@ namespace QuoteSys
 
                 // Each batch gets its own GUID folder, so files named after reference numbers do
                 // not clash with earlier batches.
-                string tmpDir = Path.Combine(Context.GetValue("TempDirectory", Path.Combine(Context.WorkingDir, "tmp")),
+                string tmpDir = Path.Combine(Context.GetValue(Context.TMP_DIR_KEY, Path.Combine(Context.WorkingDir, "tmp")),
                     Guid.NewGuid().ToString());
 
                 Directory.CreateDirectory(tmpDir);

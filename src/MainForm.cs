@@ -844,7 +844,7 @@ namespace QuoteSys
                             {
                                 SetCompany(newCompanyInfo);
                             }
-                            DatabaseManager.Instance.SetDefaultValue("DEFAULT_COMPANY", "", newCompanyInfo.Id);
+                            DatabaseManager.Instance.SetDefaultValue(DBStatics.DEFAULT_COMPANY, "", newCompanyInfo.Id);
 
                         }
                     }
@@ -909,7 +909,7 @@ namespace QuoteSys
             mDefaultCompany = this.mCompanies[result.mID];
             // An empty string and the company ID are stored as the default company, so it is
             // chosen again on the next start.
-            DatabaseManager.Instance.SetDefaultValue("DEFAULT_COMPANY", "", result.mID);
+            DatabaseManager.Instance.SetDefaultValue(DBStatics.DEFAULT_COMPANY, "", result.mID);
         }
 
         private void mSalesmanListBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -924,7 +924,7 @@ namespace QuoteSys
             //and save for next time
             mDefaultSalesman = mSalesmen[result.mID];
             // The salesman ID is saved the same way, as the default for the next start.
-            DatabaseManager.Instance.SetDefaultValue("DEFAULT_SALESMAN", "", result.mID);
+            DatabaseManager.Instance.SetDefaultValue(DBStatics.DEFAULT_SALESMAN, "", result.mID);
         }
 
         private void mCompanyListBox_Leave(object sender, EventArgs e)
@@ -941,7 +941,7 @@ namespace QuoteSys
         {
             // Enter, newline and Escape (27) all close the list. Closing does not undo a selection
             // that has already been made.
-            if (e.KeyChar == '\r' || e.KeyChar == '\n' || e.KeyChar == 27)
+            if (e.KeyChar == '\r' || e.KeyChar == '\n' || e.KeyChar == (char)Keys.Escape)
             {
                 mCompanyListBox.Visible = false;
             }
@@ -949,7 +949,7 @@ namespace QuoteSys
 
         private void mSalesmanListBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == '\r' || e.KeyChar == '\n' || e.KeyChar == 27)
+            if (e.KeyChar == '\r' || e.KeyChar == '\n' || e.KeyChar == (char)Keys.Escape)
             {
                 mSalesmanListBox.Visible = false;
                 //new effort to streamline UI
@@ -1019,7 +1019,7 @@ namespace QuoteSys
                     // After a cancel the default company might have been deleted in the dialog. If
                     // the lookup by its ID returns null, the form drops its company and the user
                     // is asked to choose one.
-                    bool success = DatabaseManager.Instance.GetDefaultValue("DEFAULT_COMPANY", out nothing, out companyId);
+                    bool success = DatabaseManager.Instance.GetDefaultValue(DBStatics.DEFAULT_COMPANY, out nothing, out companyId);
                     if (success)
                     {
                         CompanyInfo info = DatabaseManager.Instance.GetCompany(companyId);

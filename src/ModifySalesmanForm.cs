@@ -25,13 +25,13 @@ namespace QuoteSys
 			// -25.
 			mTabs.Location = new System.Drawing.Point(mTabs.Location.X, mTabs.Location.Y - 30);
 			mTabs.SelectedIndex = 0;
-			mSalesNameTxt.MaxLength = 100;
-			mSalesEmailTxt.MaxLength = 75;
-			mSalesPhoneTxt.MaxLength = 14;
-			mSalesFaxTxt.MaxLength = 14;
+			mSalesNameTxt.MaxLength = SalesmanInfo.NAME_LENGTH;
+			mSalesEmailTxt.MaxLength = SalesmanInfo.EMAIL_LENGTH;
+			mSalesPhoneTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
+			mSalesFaxTxt.MaxLength = CompanyInfo.PHONE_LENGTH;
 			// The limit of 18 matches the 18-character cut that mSalesNameTxt_TextChanged applies
 			// to a single-word name.
-			mPrefixTxt.MaxLength = 18;
+			mPrefixTxt.MaxLength = SalesmanInfo.PREFIX_LENGTH;
 			mSalesmen = new Dictionary<int, SalesmanInfo>();
 			mSelectedSalesman = -1;
 
@@ -129,7 +129,7 @@ namespace QuoteSys
 				if (names.Length == 1)
 				{
 					// Single word ... add first 18 chars, or if there are only 18, just add them all
-					initials = names[0].Substring(0, Math.Min(18, names[0].Length));
+					initials = names[0].Substring(0, Math.Min(SalesmanInfo.PREFIX_LENGTH, names[0].Length));
 				}
 				else
 				{

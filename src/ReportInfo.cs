@@ -52,7 +52,7 @@ namespace QuoteSys
         public bool CheckPrograms()
         {
             // A first entry of "All" turns the program filter off, whatever follows it.
-            return Programs.Count > 0 && Programs[0] != "All";
+            return Programs.Count > 0 && Programs[0] != FormInfo.ALL_PROGRAM_SEL;
         }
 
         /// <summary>
