@@ -866,7 +866,7 @@ namespace QuoteSys
                 if (!string.IsNullOrEmpty(mBillingEmailTxt.Text) && (MatchingResult)mTypeCombo.SelectedItem != GetType(FORM_TYPE_CONSIGNMENT))
                 {
                     MatchingResult formType = (MatchingResult)mTypeCombo.SelectedItem;
-                    if (formType == GetType(FORM_TYPE_ORDER) || (formType.mName.ToUpper().Contains(FORM_TYPE_REVISED_QUOTE) && formType.mName.ToUpper().Contains(FORM_TYPE_ORDER)))
+                    if (formType == GetType(FORM_TYPE_ORDER) || (formType.mName.ToUpper().Contains(FORM_TYPE_REVISED) && formType.mName.ToUpper().Contains(FORM_TYPE_ORDER)))
                         Emailer.SendMailCC(pdfFilePath, mTypeCombo.SelectedItem.ToString() + " - " + mReferenceTxt.Text, mBillingEmailTxt.Text);
                     else
                         Emailer.SendMail(pdfFilePath, mTypeCombo.SelectedItem.ToString() + " - " + mReferenceTxt.Text, mBillingEmailTxt.Text);

@@ -13,7 +13,7 @@ namespace QuoteSys
         public const string FORM_TYPE_QUOTE = "QUOTE";
         public const string FORM_TYPE_ORDER = "ORDER";
         public const string FORM_TYPE_CONSIGNMENT = "CONSIGNMENT";
-        public const string FORM_TYPE_REVISED_QUOTE = "REVISED";
+        public const string FORM_TYPE_REVISED = "REVISED";
 
         private int mCurrBillingId = -1;
         private int mCurrShippingId = -1;
